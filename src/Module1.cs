@@ -1,0 +1,664 @@
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+    internal static unsafe std.v* CopyBackward(std.v* first, std.v* last, std.v* dest)
+    {
+        // The result is dest minus the whole range in 28-byte entries; for two entries (56 bytes)
+        // it is dest - 56. That is where the copied block starts.
+        std.v* result = (std.v*)((byte*)dest - ((byte*)last - (byte*)first) / 28 * 28);
+        std.v* current = last;
+        // Entries are copied from the back forward, so the copy stays correct when dest lies
+        // inside or after an overlapping source range.
+        if (first != last)
+        {
+            long offset = (byte*)dest - (byte*)last;
+            do
+            {
+                current = (std.v*)((byte*)current - 28);
+                dop((std.v*)((byte*)current + offset), current);
+            }
+            while (current != first);
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Releases the shared text at offset 8 of each 24-byte entry in [first, last). Storage is not
+    /// freed. An empty range does nothing.
+    /// </summary>
+    internal static unsafe void DestroyLinkRange(LinkTxnLineDetail* first, LinkTxnLineDetail* last, std.ek* allocator, std._Nonscalar_ptr_iterator_tag tag)
+    {
+        if (first != last)
+        {
+            do
+            {
+                _bstr_t* text = (_bstr_t*)((byte*)first + 8);
+                uint handle = (uint)(*(int*)text);
+                if (handle != 0U)
+                {
+                    _bstr_t.Data_t* data = (_bstr_t.Data_t*)handle;
+                    // The count at Data_t+8 is shared by every _bstr_t that holds this block. Only
+                    // the last holder frees the wide string, the narrow copy and the block.
+                    if (InterlockedDecrement((int*)((byte*)data + 8)) == 0 && data != null)
+                    {
+                        uint wide = (uint)(*(int*)data);
+                        if (wide != 0U)
+                        {
+                            SysFreeString(wide);
+                        }
+                        uint narrow = (uint)(*(int*)((byte*)data + 4));
+                        if (narrow != 0U)
+                        {
+                            dht(narrow);
+                        }
+                        delete((void*)data);
+                    }
+                    *(int*)text = 0;
+                }
+                first = (LinkTxnLineDetail*)((byte*)first + 24);
+            }
+            while (first != last);
+        }
+    }
+
+    internal static unsafe void DestroyLinkTxnLine(std.ek* allocator, LinkTxnLineDetail* ptr)
+    {
+        _bstr_t* text = (_bstr_t*)((byte*)ptr + 8);
+        uint handle = (uint)(*(int*)text);
+        if (handle != 0U)
+        {
+            arf(handle);
+            *(int*)text = 0;
+        }
+    }
+
+    /// <summary>
+    /// Builds a copy in place at ptr. If the copy throws, the finally block hands the memory back.
+    /// A null ptr builds nothing and raises no error.
+    /// </summary>
+    internal static unsafe void ConstructEntry(std.gy* allocator, std.v* ptr, std.v* value)
+    {
+        void* block = (void*)ptr;
+        std.v* target = ptr;
+        bool done = false;
+        try
+        {
+            if (ptr != null)
+            {
+                dhq(ptr, value);
+            }
+            done = true;
+        }
+        finally
+        {
+            if (!done)
+            {
+                delete((void*)target, block);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The target gives up its old text first. It then shares the source's block and raises its
+    /// count by one, so the string itself is not duplicated. If both fields are the same field,
+    /// nothing happens, so an assignment to itself cannot free its own text.
+    /// </summary>
+    private static unsafe void CopyBstrField(byte* target, byte* source, int offset)
+    {
+        _bstr_t* destination = (_bstr_t*)(target + offset);
+        _bstr_t* origin = (_bstr_t*)(source + offset);
+        if (destination != origin)
+        {
+            uint old = (uint)(*(int*)destination);
+            if (old != 0U)
+            {
+                arf(old);
+                *(int*)destination = 0;
+            }
+            int value = *(int*)origin;
+            *(int*)destination = value;
+            if (value != 0)
+            {
+                InterlockedIncrement(value + 8);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Copies the line field by field using the struct's byte offsets. Text fields are shared by
+    /// count, list references go through asl, and numbers and flags are copied as they are. If the
+    /// layout changes, every offset here must change with it.
+    /// </summary>
+    internal static unsafe QB_EstimateLineitem* AssignEstimateLine(QB_EstimateLineitem* p, QB_EstimateLineitem* s)
+    {
+        byte* target = (byte*)p;
+        byte* source = (byte*)s;
+        CopyBstrField(target, source, 0);
+        CopyBstrField(target, source, 4);
+        CopyBstrField(target, source, 8);
+        CopyBstrField(target, source, 12);
+        CopyBstrField(target, source, 16);
+        asl((QB_ListRef*)(target + 20), (QB_ListRef*)(source + 20));
+        asl((QB_ListRef*)(target + 36), (QB_ListRef*)(source + 36));
+        CopyBstrField(target, source, 52);
+        *(double*)(target + 56) = *(double*)(source + 56);
+        CopyBstrField(target, source, 64);
+        asl((QB_ListRef*)(target + 68), (QB_ListRef*)(source + 68));
+        *(double*)(target + 88) = *(double*)(source + 88);
+        *(double*)(target + 96) = *(double*)(source + 96);
+        asl((QB_ListRef*)(target + 104), (QB_ListRef*)(source + 104));
+        *(double*)(target + 120) = *(double*)(source + 120);
+        asl((QB_ListRef*)(target + 128), (QB_ListRef*)(source + 128));
+        *(double*)(target + 144) = *(double*)(source + 144);
+        *(double*)(target + 152) = *(double*)(source + 152);
+        asl((QB_ListRef*)(target + 160), (QB_ListRef*)(source + 160));
+        asl((QB_ListRef*)(target + 176), (QB_ListRef*)(source + 176));
+        CopyBstrField(target, source, 192);
+        CopyBstrField(target, source, 196);
+        *(short*)(target + 200) = *(short*)(source + 200);
+        *(int*)(target + 204) = *(int*)(source + 204);
+        CopyBstrField(target, source, 208);
+        *(short*)(target + 212) = *(short*)(source + 212);
+        *(double*)(target + 216) = *(double*)(source + 216);
+        return p;
+    }
+
+    /// <summary>
+    /// Uses the same field-by-field rule as AssignEstimateLine, but with the sales-order offsets.
+    /// From offset 120 on they differ from the estimate layout.
+    /// </summary>
+    internal static unsafe QB_SalesOrderLineitem* AssignSalesOrderLine(QB_SalesOrderLineitem* p, QB_SalesOrderLineitem* s)
+    {
+        byte* target = (byte*)p;
+        byte* source = (byte*)s;
+        CopyBstrField(target, source, 0);
+        CopyBstrField(target, source, 4);
+        CopyBstrField(target, source, 8);
+        CopyBstrField(target, source, 12);
+        CopyBstrField(target, source, 16);
+        asl((QB_ListRef*)(target + 20), (QB_ListRef*)(source + 20));
+        asl((QB_ListRef*)(target + 36), (QB_ListRef*)(source + 36));
+        CopyBstrField(target, source, 52);
+        *(double*)(target + 56) = *(double*)(source + 56);
+        CopyBstrField(target, source, 64);
+        asl((QB_ListRef*)(target + 68), (QB_ListRef*)(source + 68));
+        *(double*)(target + 88) = *(double*)(source + 88);
+        *(double*)(target + 96) = *(double*)(source + 96);
+        asl((QB_ListRef*)(target + 104), (QB_ListRef*)(source + 104));
+        asl((QB_ListRef*)(target + 120), (QB_ListRef*)(source + 120));
+        *(double*)(target + 136) = *(double*)(source + 136);
+        asl((QB_ListRef*)(target + 144), (QB_ListRef*)(source + 144));
+        *(double*)(target + 160) = *(double*)(source + 160);
+        *(short*)(target + 168) = *(short*)(source + 168);
+        CopyBstrField(target, source, 172);
+        CopyBstrField(target, source, 176);
+        *(short*)(target + 180) = *(short*)(source + 180);
+        *(int*)(target + 184) = *(int*)(source + 184);
+        CopyBstrField(target, source, 188);
+        *(short*)(target + 192) = *(short*)(source + 192);
+        *(double*)(target + 200) = *(double*)(source + 200);
+        CopyBstrField(target, source, 208);
+        CopyBstrField(target, source, 212);
+        return p;
+    }
+
+    internal static unsafe void FreeLinkTxnLineText(LinkTxnLineDetail* p)
+    {
+        _bstr_t* text = (_bstr_t*)((byte*)p + 8);
+        uint handle = (uint)(*(int*)text);
+        if (handle != 0U)
+        {
+            arf(handle);
+            *(int*)text = 0;
+        }
+    }
+
+    /// <summary>
+    /// The vector holds first, last and end-of-storage at offsets 12, 16 and 20, with 24-byte
+    /// entries. There are three cases: the new size fits the current size, fits the capacity, or
+    /// needs new storage.
+    /// </summary>
+    internal static unsafe std.dj* AssignLinkVector(std.dj* p, std.dj* right)
+    {
+        if (p != right)
+        {
+            int rightLast = *(int*)((byte*)right + 16);
+            int rightFirst = *(int*)((byte*)right + 12);
+            int newCount = (rightLast - rightFirst) / 24;
+            if (newCount == 0)
+            {
+                azj(p);
+            }
+            else
+            {
+                int myLast = *(int*)((byte*)p + 16);
+                int myFirst = *(int*)((byte*)p + 12);
+                int oldCount = (myLast - myFirst) / 24;
+                // When shrinking or staying the same size, entries are assigned over the old ones.
+                // The surplus tail is released, and last becomes first + newCount*24. For example,
+                // 2 over 5 keeps 48 bytes and destroys 3 entries.
+                if ((uint)newCount <= (uint)oldCount)
+                {
+                    LinkTxnLineDetail* newLast = CopyLinkRange((LinkTxnLineDetail*)rightFirst, (LinkTxnLineDetail*)rightLast, (LinkTxnLineDetail*)myFirst);
+                    std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+                    DestroyLinkRange(newLast, (LinkTxnLineDetail*)(*(int*)((byte*)p + 16)), (std.ek*)((byte*)p + 8), tag);
+                    *(int*)((byte*)p + 16) = (*(int*)((byte*)right + 16) - *(int*)((byte*)right + 12)) / 24 * 24 + *(int*)((byte*)p + 12);
+                }
+                else
+                {
+                    int capacity;
+                    // With no storage yet, the capacity counts as zero, so the allocating branch
+                    // is always taken.
+                    if (myFirst == 0)
+                    {
+                        capacity = 0;
+                    }
+                    else
+                    {
+                        capacity = (*(int*)((byte*)p + 20) - myFirst) / 24;
+                    }
+                    // When growing within capacity, the first oldCount entries are assigned over.
+                    // The rest are built after the old last. For example, 5 into 3 with room for 8
+                    // assigns 3 and builds 2.
+                    if ((uint)newCount <= (uint)capacity)
+                    {
+                        int source = *(int*)((byte*)right + 12);
+                        LinkTxnLineDetail* middle = (LinkTxnLineDetail*)(oldCount * 24 + source);
+                        CopyLinkRange((LinkTxnLineDetail*)source, middle, (LinkTxnLineDetail*)myFirst);
+                        *(int*)((byte*)p + 16) = (int)azm(p, middle, *(int*)((byte*)right + 16), *(int*)((byte*)p + 16));
+                    }
+                    else
+                    {
+                        // Existing entries are destroyed and the block freed before new storage is
+                        // requested. The new count is then read again from right.
+                        if (myFirst != 0)
+                        {
+                            aww(p, myFirst, myLast);
+                            delete(*(int*)((byte*)p + 12));
+                        }
+                        uint count = (uint)((*(int*)((byte*)right + 16) - *(int*)((byte*)right + 12)) / 24);
+                        if (avw(p, count))
+                        {
+                            *(int*)((byte*)p + 16) = (int)azm(p, *(int*)((byte*)right + 12), *(int*)((byte*)right + 16), *(int*)((byte*)p + 12));
+                        }
+                    }
+                }
+            }
+        }
+        return p;
+    }
+
+    internal static unsafe void ConstructTxnLink(std.em* allocator, QB_TxnLink* ptr, QB_TxnLink* value)
+    {
+        void* block = (void*)ptr;
+        QB_TxnLink* target = ptr;
+        bool done = false;
+        try
+        {
+            if (ptr != null)
+            {
+                azn(ptr, value);
+            }
+            done = true;
+        }
+        finally
+        {
+            if (!done)
+            {
+                delete((void*)target, block);
+            }
+        }
+    }
+
+    internal static unsafe void ConstructEstimateLine(std.eo* allocator, QB_EstimateLineitem* ptr, QB_EstimateLineitem* value)
+    {
+        void* block = (void*)ptr;
+        QB_EstimateLineitem* target = ptr;
+        bool done = false;
+        try
+        {
+            if (ptr != null)
+            {
+                ass(ptr, value);
+            }
+            done = true;
+        }
+        finally
+        {
+            if (!done)
+            {
+                delete((void*)target, block);
+            }
+        }
+    }
+
+    internal static unsafe void ConstructPurchaseOrderLine(std.eq* allocator, QB_PurchaseOrderLineitem* ptr, QB_PurchaseOrderLineitem* value)
+    {
+        void* block = (void*)ptr;
+        QB_PurchaseOrderLineitem* target = ptr;
+        bool done = false;
+        try
+        {
+            if (ptr != null)
+            {
+                asx(ptr, value);
+            }
+            done = true;
+        }
+        finally
+        {
+            if (!done)
+            {
+                delete((void*)target, block);
+            }
+        }
+    }
+
+    internal static unsafe void ConstructSalesOrderLine(std.es* allocator, QB_SalesOrderLineitem* ptr, QB_SalesOrderLineitem* value)
+    {
+        void* block = (void*)ptr;
+        QB_SalesOrderLineitem* target = ptr;
+        bool done = false;
+        try
+        {
+            if (ptr != null)
+            {
+                atc(ptr, value);
+            }
+            done = true;
+        }
+        finally
+        {
+            if (!done)
+            {
+                delete((void*)target, block);
+            }
+        }
+    }
+
+    internal static unsafe LinkTxnLineDetail* CopyLinkRange(LinkTxnLineDetail* first, LinkTxnLineDetail* last, LinkTxnLineDetail* dest)
+    {
+        // The result is dest plus the range rounded to whole 24-byte entries. Three entries (72
+        // bytes) end at dest + 72.
+        LinkTxnLineDetail* result = (LinkTxnLineDetail*)(((byte*)last - (byte*)first) / 24 * 24 + (byte*)dest);
+        LinkTxnLineDetail* current = first;
+        if (first != last)
+        {
+            long offset = (byte*)dest - (byte*)first;
+            do
+            {
+                AssignLinkTxnLine((LinkTxnLineDetail*)((byte*)current + offset), current);
+                current = (LinkTxnLineDetail*)((byte*)current + 24);
+            }
+            while (current != last);
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// The iterator's first word is taken from p's first word and its second is the element
+    /// pointer. If first is past last, the invalid-parameter handler runs before the iterator is
+    /// filled.
+    /// </summary>
+    internal static unsafe std.cx* GetBeginIterator(std.dj* p, std.cx* s)
+    {
+        LinkTxnLineDetail* first = (LinkTxnLineDetail*)(*(int*)((byte*)p + 12));
+        *(int*)s = 0;
+        if (!((uint)first <= (uint)(*(int*)((byte*)p + 16))))
+        {
+            _invalid_parameter_noinfo();
+        }
+        *(int*)s = *(int*)p;
+        *(int*)((byte*)s + 4) = (int)first;
+        return s;
+    }
+
+    internal static unsafe std.cx* GetEndIterator(std.dj* p, std.cx* s)
+    {
+        LinkTxnLineDetail* last = (LinkTxnLineDetail*)(*(int*)((byte*)p + 16));
+        *(int*)s = 0;
+        if (!((uint)(*(int*)((byte*)p + 12)) <= (uint)last))
+        {
+            _invalid_parameter_noinfo();
+        }
+        *(int*)s = *(int*)p;
+        *(int*)((byte*)s + 4) = (int)last;
+        return s;
+    }
+
+    internal static unsafe LinkTxnLineDetail* AssignLinkTxnLine(LinkTxnLineDetail* p, LinkTxnLineDetail* s)
+    {
+        *(int*)p = *(int*)s;
+        *(int*)((byte*)p + 4) = *(int*)((byte*)s + 4);
+        CopyBstrField((byte*)p, (byte*)s, 8);
+        *(double*)((byte*)p + 16) = *(double*)((byte*)s + 16);
+        return p;
+    }
+
+    /// <summary>
+    /// The span is stored in days, and the parts may be negative or out of range. For example, (1,
+    /// 12, 30, 0) gives 1 + 0.5 + 30/1440 = 1.5208333. The status word is 0 for valid and 1 when
+    /// the span lies outside ±3.615897e+06 days.
+    /// </summary>
+    internal static unsafe ATL.COleDateTimeSpan* InitDateTimeSpan(ATL.COleDateTimeSpan* p, int lDays, int nHours, int nMins, int nSecs)
+    {
+        double span = nHours / 24d + lDays + nMins / 1440d + nSecs / 86400d;
+        *(double*)p = span;
+        *(int*)((byte*)p + 8) = 0;
+        if (span < -3.615897e+06 || span > 3.615897e+06)
+        {
+            *(int*)((byte*)p + 8) = 1;
+        }
+        return p;
+    }
+
+    internal static unsafe int StepProgress(CProgressCtrl* p)
+    {
+        return SendMessageA(*(int*)((byte*)p + 32), 1029U, 0U, 0);
+    }
+
+    internal static unsafe int SetProgressPos(CProgressCtrl* p, int nPos)
+    {
+        return SendMessageA(*(int*)((byte*)p + 32), 1026U, (uint)nPos, 0);
+    }
+
+    internal static unsafe int SetProgressStep(CProgressCtrl* p, int nStep)
+    {
+        return SendMessageA(*(int*)((byte*)p + 32), 1028U, (uint)nStep, 0);
+    }
+
+    internal static unsafe void SetProgressRange(CProgressCtrl* p, int nLower, int nUpper)
+    {
+        SendMessageA(*(int*)((byte*)p + 32), 1030U, (uint)nLower, nUpper);
+    }
+
+    /// <summary>
+    /// A null window gives a null handle instead of reading offset 32.
+    /// </summary>
+    internal static unsafe HWND__* GetSafeHwnd(CWnd* p)
+    {
+        int handle;
+        if (p == null)
+        {
+            handle = 0;
+        }
+        else
+        {
+            handle = *(int*)((byte*)p + 32);
+        }
+        return (HWND__*)handle;
+    }
+
+    internal static unsafe int GetCheck(CButton* p)
+    {
+        return SendMessageA(*(int*)((byte*)p + 32), 240U, 0U, 0);
+    }
+
+    internal static unsafe int ShowMessageBox(CWnd* p, sbyte* lpszText, sbyte* lpszCaption, uint nType)
+    {
+        return dov(p, lpszText, lpszCaption, nType);
+    }
+
+    internal static unsafe int InitDialog(CDialog* p, uint nIDTemplate, CWnd* pParentWnd)
+    {
+        return bak(p, (ushort)nIDTemplate, pParentWnd);
+    }
+
+    /// <summary>
+    /// If text already is this string's narrow buffer, it returns at once. Otherwise the buffer
+    /// would be released before it was read. The narrow buffer is made lazily from the wide string
+    /// when it is missing.
+    /// </summary>
+    internal static unsafe _bstr_t* AssignBstr(_bstr_t* p, sbyte* text)
+    {
+        if (text != null)
+        {
+            uint handle = (uint)(*(int*)p);
+            sbyte* current;
+            if (handle != 0U)
+            {
+                _bstr_t.Data_t* data = (_bstr_t.Data_t*)handle;
+                if (*(int*)((byte*)data + 4) == 0)
+                {
+                    *(int*)((byte*)data + 4) = (int)dqf(*(int*)data);
+                }
+                current = (sbyte*)(*(int*)((byte*)data + 4));
+            }
+            else
+            {
+                current = null;
+            }
+            if (current == text)
+            {
+                return p;
+            }
+        }
+        uint old = (uint)(*(int*)p);
+        if (old != 0U)
+        {
+            arf(old);
+            *(int*)p = 0;
+        }
+        // The new 12-byte block holds the wide string at 0, the narrow buffer at 4 (0 means not
+        // made yet), and the holder count at 8, starting at 1.
+        _bstr_t.Data_t* created = (_bstr_t.Data_t*)@new(12U);
+        _bstr_t.Data_t* result;
+        bool done = false;
+        try
+        {
+            if (created != null)
+            {
+                *(int*)((byte*)created + 4) = 0;
+                *(int*)((byte*)created + 8) = 1;
+                *(int*)created = (int)dqg(text);
+                result = created;
+            }
+            else
+            {
+                result = null;
+            }
+            done = true;
+        }
+        finally
+        {
+            // If building the string throws, the fresh block is deleted. The old text has already
+            // been released by then.
+            if (!done)
+            {
+                delete((void*)created);
+            }
+        }
+        *(int*)p = (int)result;
+        // A failed allocation leaves the field null and then raises a COM error.
+        if (result == null)
+        {
+            _com_issue_error(-2147024882);
+        }
+        return p;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool BstrEquals(_bstr_t* p, _bstr_t* str)
+    {
+        return bao(p, str) == 0;
+    }
+
+    /// <summary>
+    /// Compares UTF-16 code units over the shorter length and returns the first difference, such as
+    /// 'b' against 'a' giving 1. If one string is a prefix of the other, the shorter one sorts
+    /// first: "ab" against "abc" gives -1. A null string has length 0, so it equals an empty one.
+    /// </summary>
+    internal static unsafe int CompareBstrData(_bstr_t.Data_t* p, _bstr_t.Data_t* str)
+    {
+        uint leftLength = SysStringLen(*(int*)p);
+        uint rightLength = SysStringLen(*(int*)str);
+        uint remaining = leftLength;
+        if (leftLength > rightLength)
+        {
+            remaining = rightLength;
+        }
+        char* left = (char*)(*(int*)p);
+        char* right = (char*)(*(int*)str);
+        while (remaining > 0U)
+        {
+            remaining--;
+            ushort leftChar = *(ushort*)left;
+            ushort rightChar = *(ushort*)right;
+            left++;
+            right++;
+            if (leftChar != rightChar)
+            {
+                return leftChar - rightChar;
+            }
+        }
+        int result;
+        if (leftLength < rightLength)
+        {
+            result = -1;
+        }
+        else if (leftLength != rightLength)
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+        return result;
+    }
+
+    internal static unsafe int GetErrorCode(_com_error* p)
+    {
+        return *(int*)((byte*)p + 4);
+    }
+
+    /// <summary>
+    /// Releases the text handle held in the first word and zeroes it, so a second call does
+    /// nothing.
+    /// </summary>
+    internal static unsafe void FreeTimeInterval(QB_TimeInterval* p)
+    {
+        uint handle = (uint)(*(int*)p);
+        if (handle != 0U)
+        {
+            arf(handle);
+            *(int*)p = 0;
+        }
+    }
+
+    internal static unsafe void FreeFixedAssetSalesInfo(QB_FixedAssetSalesInfo* p)
+    {
+        uint handle = (uint)(*(int*)p);
+        if (handle != 0U)
+        {
+            arf(handle);
+            *(int*)p = 0;
+        }
+    }
+
+    internal static unsafe CRuntimeClass* GetRuntimeClass()
+    {
+        return dql();
+    }
+}

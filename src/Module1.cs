@@ -120,7 +120,7 @@ internal partial class Module1
             *(int*)destination = value;
             if (value != 0)
             {
-                InterlockedIncrement(value + 8);
+                InterlockedIncrement((int*)(value + 8));
             }
         }
     }
@@ -266,7 +266,7 @@ internal partial class Module1
                         int source = *(int*)((byte*)right + 12);
                         LinkTxnLineDetail* middle = (LinkTxnLineDetail*)(oldCount * 24 + source);
                         CopyLinkRange((LinkTxnLineDetail*)source, middle, (LinkTxnLineDetail*)myFirst);
-                        *(int*)((byte*)p + 16) = (int)azm(p, middle, *(int*)((byte*)right + 16), *(int*)((byte*)p + 16));
+                        *(int*)((byte*)p + 16) = (int)azm(p, middle, (LinkTxnLineDetail*)(*(int*)((byte*)right + 16)), (LinkTxnLineDetail*)(*(int*)((byte*)p + 16)));
                     }
                     else
                     {
@@ -275,12 +275,12 @@ internal partial class Module1
                         if (myFirst != 0)
                         {
                             aww(p, myFirst, myLast);
-                            delete(*(int*)((byte*)p + 12));
+                            delete((void*)(*(int*)((byte*)p + 12)));
                         }
                         uint count = (uint)((*(int*)((byte*)right + 16) - *(int*)((byte*)right + 12)) / 24);
                         if (avw(p, count))
                         {
-                            *(int*)((byte*)p + 16) = (int)azm(p, *(int*)((byte*)right + 12), *(int*)((byte*)right + 16), *(int*)((byte*)p + 12));
+                            *(int*)((byte*)p + 16) = (int)azm(p, (LinkTxnLineDetail*)(*(int*)((byte*)right + 12)), (LinkTxnLineDetail*)(*(int*)((byte*)right + 16)), (LinkTxnLineDetail*)(*(int*)((byte*)p + 12)));
                         }
                     }
                 }
@@ -660,5 +660,374 @@ internal partial class Module1
     internal static unsafe CRuntimeClass* GetRuntimeClass()
     {
         return dql();
+    }
+
+    /// <summary>
+    /// Releases one hold on a text block. The last holder frees the wide string, the narrow copy
+    /// and the block.
+    /// </summary>
+    internal static unsafe void arf(uint handle)
+    {
+        _bstr_t.Data_t* data = (_bstr_t.Data_t*)handle;
+        if (InterlockedDecrement((int*)((byte*)data + 8)) == 0)
+        {
+            uint wide = (uint)(*(int*)data);
+            if (wide != 0U)
+            {
+                SysFreeString(wide);
+            }
+            uint narrow = (uint)(*(int*)((byte*)data + 4));
+            if (narrow != 0U)
+            {
+                dht(narrow);
+            }
+            delete((void*)data);
+        }
+    }
+
+    /// <summary>
+    /// The same block is equal, and a null block counts as empty text. Otherwise CompareBstrData
+    /// decides.
+    /// </summary>
+    internal static unsafe int bao(_bstr_t* p, _bstr_t* str)
+    {
+        _bstr_t.Data_t* left = (_bstr_t.Data_t*)(uint)(*(int*)p);
+        _bstr_t.Data_t* right = (_bstr_t.Data_t*)(uint)(*(int*)str);
+        if (left == right)
+        {
+            return 0;
+        }
+        if (left == null)
+        {
+            return SysStringLen(*(int*)right) == 0U ? 0 : -1;
+        }
+        if (right == null)
+        {
+            return SysStringLen(*(int*)left) == 0U ? 0 : 1;
+        }
+        return CompareBstrData(left, right);
+    }
+
+    private static unsafe void CopyBstrFields(byte* target, byte* source, params int[] offsets)
+    {
+        foreach (int offset in offsets)
+        {
+            CopyBstrField(target, source, offset);
+        }
+    }
+
+    /// <summary>
+    /// Releases the text at each offset and zeroes its word. A list reference holds text at its +0
+    /// and +4.
+    /// </summary>
+    private static unsafe void ReleaseBstrFields(byte* target, params int[] offsets)
+    {
+        foreach (int offset in offsets)
+        {
+            uint handle = (uint)(*(int*)(target + offset));
+            if (handle != 0U)
+            {
+                arf(handle);
+                *(int*)(target + offset) = 0;
+            }
+        }
+    }
+
+    internal static unsafe QB_ListRef* asl(QB_ListRef* p, QB_ListRef* s)
+    {
+        CopyBstrFields((byte*)p, (byte*)s, 0, 4);
+        *(int*)((byte*)p + 8) = *(int*)((byte*)s + 8);
+        *(int*)((byte*)p + 12) = *(int*)((byte*)s + 12);
+        return p;
+    }
+
+    internal static unsafe std.v* dop(std.v* p, std.v* s)
+    {
+        NativeMemory.Copy(s, p, 28);
+        return p;
+    }
+
+    internal static unsafe std.v* dhq(std.v* p, std.v* s)
+    {
+        return dop(p, s);
+    }
+
+    /// <summary>
+    /// Below +120 the fields that the estimate and sales-order lines share; from +120 to +240 the
+    /// line is copied as it is.
+    /// </summary>
+    internal static unsafe QB_PurchaseOrderLineitem* AssignPurchaseOrderLine(QB_PurchaseOrderLineitem* p, QB_PurchaseOrderLineitem* s)
+    {
+        byte* target = (byte*)p;
+        byte* source = (byte*)s;
+        CopyBstrFields(target, source, 0, 4, 8, 12, 16);
+        asl((QB_ListRef*)(target + 20), (QB_ListRef*)(source + 20));
+        asl((QB_ListRef*)(target + 36), (QB_ListRef*)(source + 36));
+        CopyBstrField(target, source, 52);
+        *(double*)(target + 56) = *(double*)(source + 56);
+        CopyBstrField(target, source, 64);
+        asl((QB_ListRef*)(target + 68), (QB_ListRef*)(source + 68));
+        *(double*)(target + 88) = *(double*)(source + 88);
+        *(double*)(target + 96) = *(double*)(source + 96);
+        asl((QB_ListRef*)(target + 104), (QB_ListRef*)(source + 104));
+        NativeMemory.Copy(source + 120, target + 120, 120);
+        return p;
+    }
+
+    /// <summary>
+    /// Five text fields, the detail lines at +20 through AssignLinkVector, and +44 to +144 as it is.
+    /// </summary>
+    internal static unsafe QB_TxnLink* AssignTxnLink(QB_TxnLink* p, QB_TxnLink* s)
+    {
+        CopyBstrFields((byte*)p, (byte*)s, 0, 4, 8, 12, 16);
+        AssignLinkVector((std.dj*)((byte*)p + 20), (std.dj*)((byte*)s + 20));
+        NativeMemory.Copy((byte*)s + 44, (byte*)p + 44, 100);
+        return p;
+    }
+
+    // The copy builders start from zeroed storage and assign over it, so the copy shares the
+    // source's text and releases nothing.
+    internal static unsafe QB_EstimateLineitem* ass(QB_EstimateLineitem* p, QB_EstimateLineitem* s)
+    {
+        NativeMemory.Clear(p, 224);
+        return AssignEstimateLine(p, s);
+    }
+
+    internal static unsafe QB_PurchaseOrderLineitem* asx(QB_PurchaseOrderLineitem* p, QB_PurchaseOrderLineitem* s)
+    {
+        NativeMemory.Clear(p, 240);
+        return AssignPurchaseOrderLine(p, s);
+    }
+
+    internal static unsafe QB_SalesOrderLineitem* atc(QB_SalesOrderLineitem* p, QB_SalesOrderLineitem* s)
+    {
+        NativeMemory.Clear(p, 216);
+        return AssignSalesOrderLine(p, s);
+    }
+
+    internal static unsafe QB_TxnLink* azn(QB_TxnLink* p, QB_TxnLink* s)
+    {
+        NativeMemory.Clear(p, 144);
+        return AssignTxnLink(p, s);
+    }
+
+    internal static unsafe void ConstructLinkTxnLine(std.ek* allocator, LinkTxnLineDetail* ptr, LinkTxnLineDetail* value)
+    {
+        NativeMemory.Clear(ptr, 24);
+        AssignLinkTxnLine(ptr, value);
+    }
+
+    // The destroyers release what a record holds and free no storage of the record's own.
+    internal static unsafe void aui(QB_EstimateLineitem* p)
+    {
+        ReleaseBstrFields((byte*)p, 0, 4, 8, 12, 16, 20, 24, 36, 40, 52, 64, 68, 72, 104, 108, 128, 132, 160, 164, 176, 180, 192, 196, 208);
+    }
+
+    internal static unsafe void auj(QB_PurchaseOrderLineitem* p)
+    {
+        ReleaseBstrFields((byte*)p, 0, 4, 8, 12, 16, 20, 24, 36, 40, 52, 64, 68, 72, 104, 108);
+    }
+
+    internal static unsafe void auk(QB_SalesOrderLineitem* p)
+    {
+        ReleaseBstrFields((byte*)p, 0, 4, 8, 12, 16, 20, 24, 36, 40, 52, 64, 68, 72, 104, 108, 120, 124, 144, 148, 172, 176, 188, 208, 212);
+    }
+
+    internal static unsafe void azc(QB_TxnLink* p)
+    {
+        ReleaseBstrFields((byte*)p, 0, 4, 8, 12, 16);
+        byte* lines = (byte*)p + 20;
+        int first = *(int*)(lines + 12);
+        aww((std.dj*)lines, first, *(int*)(lines + 16));
+        delete((void*)first);
+        *(int*)(lines + 12) = 0;
+        *(int*)(lines + 16) = 0;
+        *(int*)(lines + 20) = 0;
+    }
+
+    /// <summary>
+    /// The three headers share their layout: text +0 to +16, two addresses at +20 and +60, and
+    /// plain data from +100 to the end.
+    /// </summary>
+    private static unsafe void AssignHeader(byte* target, byte* source, int size)
+    {
+        CopyBstrFields(target, source, 0, 4, 8, 12, 16);
+        bde((QB_Address*)(target + 20), (QB_Address*)(source + 20));
+        bde((QB_Address*)(target + 60), (QB_Address*)(source + 60));
+        NativeMemory.Copy(source + 100, target + 100, (nuint)(size - 100));
+    }
+
+    internal static unsafe QB_SalesOrderHeader* bdg(QB_SalesOrderHeader* p, QB_SalesOrderHeader* s)
+    {
+        AssignHeader((byte*)p, (byte*)s, 424);
+        return p;
+    }
+
+    internal static unsafe QB_PurchaseOrderHeader* bdi(QB_PurchaseOrderHeader* p, QB_PurchaseOrderHeader* s)
+    {
+        AssignHeader((byte*)p, (byte*)s, 392);
+        return p;
+    }
+
+    internal static unsafe QB_EstimateHeader* bdm(QB_EstimateHeader* p, QB_EstimateHeader* s)
+    {
+        AssignHeader((byte*)p, (byte*)s, 392);
+        return p;
+    }
+
+    /// <summary>
+    /// Destroys every element from first to last and sets last to first; the storage stays.
+    /// </summary>
+    private static unsafe void EmptyVector<T>(byte* vector, int size, delegate*<T*, void> destroy) where T : unmanaged
+    {
+        for (int item = *(int*)(vector + 12); item != *(int*)(vector + 16); item += size)
+        {
+            destroy((T*)item);
+        }
+        *(int*)(vector + 16) = *(int*)(vector + 12);
+    }
+
+    internal static unsafe void auu(std.dk* p)
+    {
+        EmptyVector<QB_TxnLink>((byte*)p, 0x90, &azc);
+    }
+
+    internal static unsafe void aux(std.dl* p)
+    {
+        EmptyVector<QB_EstimateLineitem>((byte*)p, 0xe0, &aui);
+    }
+
+    internal static unsafe void ava(std.dm* p)
+    {
+        EmptyVector<QB_PurchaseOrderLineitem>((byte*)p, 0xf0, &auj);
+    }
+
+    internal static unsafe void avd(std.dn* p)
+    {
+        EmptyVector<QB_SalesOrderLineitem>((byte*)p, 0xd8, &auk);
+    }
+
+    internal static unsafe void azj(std.dj* p)
+    {
+        aww(p, *(int*)((byte*)p + 12), *(int*)((byte*)p + 16));
+        *(int*)((byte*)p + 16) = *(int*)((byte*)p + 12);
+    }
+
+    internal static unsafe void aww(std.dj* p, int first, int last)
+    {
+        DestroyLinkRange((LinkTxnLineDetail*)first, (LinkTxnLineDetail*)last, (std.ek*)((byte*)p + 8), default(std._Nonscalar_ptr_iterator_tag));
+    }
+
+    /// <summary>
+    /// For no elements it answers false and writes nothing. Otherwise first and last point at the
+    /// new storage and the end of storage lies count elements past it.
+    /// </summary>
+    private static unsafe bool AllocateVector(byte* vector, uint count, int size)
+    {
+        if (count == 0U)
+        {
+            return false;
+        }
+        int first = (int)@new(count * (uint)size);
+        *(int*)(vector + 12) = first;
+        *(int*)(vector + 16) = first;
+        *(int*)(vector + 20) = first + (int)count * size;
+        return true;
+    }
+
+    internal static unsafe bool awb(std.dk* p, uint count)
+    {
+        return AllocateVector((byte*)p, count, 0x90);
+    }
+
+    internal static unsafe bool awg(std.dl* p, uint count)
+    {
+        return AllocateVector((byte*)p, count, 0xe0);
+    }
+
+    internal static unsafe bool awl(std.dm* p, uint count)
+    {
+        return AllocateVector((byte*)p, count, 0xf0);
+    }
+
+    internal static unsafe bool awq(std.dn* p, uint count)
+    {
+        return AllocateVector((byte*)p, count, 0xd8);
+    }
+
+    internal static unsafe bool avw(std.dj* p, uint count)
+    {
+        return AllocateVector((byte*)p, count, 24);
+    }
+
+    /// <summary>
+    /// Builds a copy of each element of [first, last) at dest, in order, with the vector's
+    /// allocator at +8, and answers the end of what it built.
+    /// </summary>
+    private static unsafe T* BuildCopies<T, TAllocator>(byte* vector, T* first, T* last, T* dest, int size, delegate*<TAllocator*, T*, T*, void> construct) where T : unmanaged where TAllocator : unmanaged
+    {
+        for (; first != last; first = (T*)((byte*)first + size), dest = (T*)((byte*)dest + size))
+        {
+            construct((TAllocator*)(vector + 8), dest, first);
+        }
+        return dest;
+    }
+
+    internal static unsafe QB_TxnLink* dag(std.dk* p, QB_TxnLink* first, QB_TxnLink* last, QB_TxnLink* dest)
+    {
+        return BuildCopies<QB_TxnLink, std.em>((byte*)p, first, last, dest, 0x90, &ConstructTxnLink);
+    }
+
+    internal static unsafe QB_EstimateLineitem* dah(std.dl* p, QB_EstimateLineitem* first, QB_EstimateLineitem* last, QB_EstimateLineitem* dest)
+    {
+        return BuildCopies<QB_EstimateLineitem, std.eo>((byte*)p, first, last, dest, 0xe0, &ConstructEstimateLine);
+    }
+
+    internal static unsafe QB_PurchaseOrderLineitem* dai(std.dm* p, QB_PurchaseOrderLineitem* first, QB_PurchaseOrderLineitem* last, QB_PurchaseOrderLineitem* dest)
+    {
+        return BuildCopies<QB_PurchaseOrderLineitem, std.eq>((byte*)p, first, last, dest, 0xf0, &ConstructPurchaseOrderLine);
+    }
+
+    internal static unsafe QB_SalesOrderLineitem* daj(std.dn* p, QB_SalesOrderLineitem* first, QB_SalesOrderLineitem* last, QB_SalesOrderLineitem* dest)
+    {
+        return BuildCopies<QB_SalesOrderLineitem, std.es>((byte*)p, first, last, dest, 0xd8, &ConstructSalesOrderLine);
+    }
+
+    internal static unsafe LinkTxnLineDetail* azm(std.dj* p, LinkTxnLineDetail* first, LinkTxnLineDetail* last, LinkTxnLineDetail* dest)
+    {
+        return BuildCopies<LinkTxnLineDetail, std.ek>((byte*)p, first, last, dest, 24, &ConstructLinkTxnLine);
+    }
+
+    /// <summary>
+    /// Assigns each element of [first, last) over the live one at dest, in order, and answers dest
+    /// past the last one.
+    /// </summary>
+    private static unsafe T* AssignRange<T>(T* first, T* last, T* dest, int size, delegate*<T*, T*, T*> assign) where T : unmanaged
+    {
+        for (; first != last; first = (T*)((byte*)first + size), dest = (T*)((byte*)dest + size))
+        {
+            assign(dest, first);
+        }
+        return dest;
+    }
+
+    internal static unsafe QB_TxnLink* ayg(QB_TxnLink* first, QB_TxnLink* last, QB_TxnLink* dest)
+    {
+        return AssignRange(first, last, dest, 0x90, &AssignTxnLink);
+    }
+
+    internal static unsafe QB_EstimateLineitem* ayh(QB_EstimateLineitem* first, QB_EstimateLineitem* last, QB_EstimateLineitem* dest)
+    {
+        return AssignRange(first, last, dest, 0xe0, &AssignEstimateLine);
+    }
+
+    internal static unsafe QB_PurchaseOrderLineitem* ayi(QB_PurchaseOrderLineitem* first, QB_PurchaseOrderLineitem* last, QB_PurchaseOrderLineitem* dest)
+    {
+        return AssignRange(first, last, dest, 0xf0, &AssignPurchaseOrderLine);
+    }
+
+    internal static unsafe QB_SalesOrderLineitem* ayj(QB_SalesOrderLineitem* first, QB_SalesOrderLineitem* last, QB_SalesOrderLineitem* dest)
+    {
+        return AssignRange(first, last, dest, 0xd8, &AssignSalesOrderLine);
     }
 }

@@ -65,6 +65,8 @@ internal static unsafe class Native
             *(int*)(vector + 12) = (int)first;
             *(int*)(vector + 16) = (int)(first + texts.Length * size);
             *(int*)(vector + 20) = (int)(first + capacity * size);
+            // Storage past the last element is raw, as a debug heap leaves it.
+            System.Runtime.InteropServices.NativeMemory.Fill(first + texts.Length * size, (nuint)((capacity - texts.Length) * size), 0xCD);
             for (int i = 0; i < texts.Length; i++)
             {
                 SetText(first + i * size, textOffset, texts[i]);

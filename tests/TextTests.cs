@@ -51,6 +51,7 @@ public unsafe class TextTests
         _bstr_t.Data_t* nullText = (_bstr_t.Data_t*)Block(12U);
         Assert.Equal(0, Module1.CompareBstrData(nullText, (_bstr_t.Data_t*)*(int*)empty));
         Assert.True(Module1.BstrEquals((_bstr_t*)empty, (_bstr_t*)(empty + 4)));
+        Assert.True(Module1.BstrEquals((_bstr_t*)(empty + 4), (_bstr_t*)empty));
         Assert.False(Module1.BstrEquals((_bstr_t*)(empty + 4), (_bstr_t*)texts));
     }
 

@@ -667,7 +667,7 @@ internal partial class Module1
     internal unsafe static IQBSessionManager* ceg(
         pf* p)
     {
-        var pointer = *(IQBSessionManager**)p;
+        var pointer = (IQBSessionManager*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -682,7 +682,7 @@ internal partial class Module1
     internal unsafe static IMsgSetRequest* cej(
         jk* p)
     {
-        var pointer = *(IMsgSetRequest**)p;
+        var pointer = (IMsgSetRequest*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -757,7 +757,7 @@ internal partial class Module1
     internal unsafe static IAttributesRqSet* cey(
         mp* p)
     {
-        var pointer = *(IAttributesRqSet**)p;
+        var pointer = (IAttributesRqSet*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -787,7 +787,7 @@ internal partial class Module1
     internal unsafe static IMsgSetResponse* cfb(
         gt* p)
     {
-        var pointer = *(IMsgSetResponse**)p;
+        var pointer = (IMsgSetResponse*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -833,7 +833,7 @@ internal partial class Module1
     internal unsafe static IHostRet* cff(
         pj* p)
     {
-        var pointer = *(IHostRet**)p;
+        var pointer = (IHostRet*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -844,7 +844,7 @@ internal partial class Module1
     internal unsafe static IResponseList* cfh(
         np* p)
     {
-        var pointer = *(IResponseList**)p;
+        var pointer = (IResponseList*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -880,7 +880,7 @@ internal partial class Module1
     internal unsafe static IResponse* cfk(
         no* p)
     {
-        var pointer = *(IResponse**)p;
+        var pointer = (IResponse*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -891,7 +891,7 @@ internal partial class Module1
     internal unsafe static IQBStringType* cfn(
         jl* p)
     {
-        var pointer = *(IQBStringType**)p;
+        var pointer = (IQBStringType*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -923,7 +923,7 @@ internal partial class Module1
     internal unsafe static IQBGUIDType* cfr(
         jw* p)
     {
-        var pointer = *(IQBGUIDType**)p;
+        var pointer = (IQBGUIDType*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -955,7 +955,7 @@ internal partial class Module1
     internal unsafe static IQBENDataExtTypeType* cfu(
         jv* p)
     {
-        var pointer = *(IQBENDataExtTypeType**)p;
+        var pointer = (IQBENDataExtTypeType*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -966,7 +966,7 @@ internal partial class Module1
     internal unsafe static IQBIDType* cfx(
         jt* p)
     {
-        var pointer = *(IQBIDType**)p;
+        var pointer = (IQBIDType*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -998,7 +998,7 @@ internal partial class Module1
     internal unsafe static IAddress* cga(
         jq* p)
     {
-        var pointer = *(IAddress**)p;
+        var pointer = (IAddress*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -1009,7 +1009,7 @@ internal partial class Module1
     internal unsafe static IQBIntType* cgc(
         jp* p)
     {
-        var pointer = *(IQBIntType**)p;
+        var pointer = (IQBIntType*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -1041,7 +1041,7 @@ internal partial class Module1
     internal unsafe static IQBDateTimeType* cgf(
         js* p)
     {
-        var pointer = *(IQBDateTimeType**)p;
+        var pointer = (IQBDateTimeType*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -1052,7 +1052,7 @@ internal partial class Module1
     internal unsafe static IQBDateType* cgh(
         jo* p)
     {
-        var pointer = *(IQBDateType**)p;
+        var pointer = (IQBDateType*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -1063,7 +1063,7 @@ internal partial class Module1
     internal unsafe static IQBBoolType* cgj(
         jm* p)
     {
-        var pointer = *(IQBBoolType**)p;
+        var pointer = (IQBBoolType*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -1095,7 +1095,7 @@ internal partial class Module1
     internal unsafe static IQBBaseRef* cgm(
         jn* p)
     {
-        var pointer = *(IQBBaseRef**)p;
+        var pointer = (IQBBaseRef*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -1127,7 +1127,7 @@ internal partial class Module1
     internal unsafe static IBSTRList* cgp(
         kj* p)
     {
-        var pointer = *(IBSTRList**)p;
+        var pointer = (IBSTRList*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -1157,7 +1157,7 @@ internal partial class Module1
     internal unsafe static IORRatePriceLevel* cgt(
         jr* p)
     {
-        var pointer = *(IORRatePriceLevel**)p;
+        var pointer = (IORRatePriceLevel*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -1168,7 +1168,7 @@ internal partial class Module1
     internal unsafe static IQBPriceType* cgv(
         km* p)
     {
-        var pointer = *(IQBPriceType**)p;
+        var pointer = (IQBPriceType*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -1200,7 +1200,7 @@ internal partial class Module1
     internal unsafe static IQBPercentType* cgy(
         lc* p)
     {
-        var pointer = *(IQBPercentType**)p;
+        var pointer = (IQBPercentType*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -1232,7 +1232,7 @@ internal partial class Module1
     internal unsafe static IQBAmountType* chb(
         kk* p)
     {
-        var pointer = *(IQBAmountType**)p;
+        var pointer = (IQBAmountType*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -1264,7 +1264,7 @@ internal partial class Module1
     internal unsafe static IORRate* che(
         jx* p)
     {
-        var pointer = *(IORRate**)p;
+        var pointer = (IORRate*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -1275,7 +1275,7 @@ internal partial class Module1
     internal unsafe static ITxnLineDetailList* chh(
         ns* p)
     {
-        var pointer = *(ITxnLineDetailList**)p;
+        var pointer = (ITxnLineDetailList*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -1286,7 +1286,7 @@ internal partial class Module1
     internal unsafe static ITxnLineDetail* chj(
         ko* p)
     {
-        var pointer = *(ITxnLineDetail**)p;
+        var pointer = (ITxnLineDetail*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -1297,7 +1297,7 @@ internal partial class Module1
     internal unsafe static ILinkedTxn* chm(
         nt* p)
     {
-        var pointer = *(ILinkedTxn**)p;
+        var pointer = (ILinkedTxn*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -1312,7 +1312,7 @@ internal partial class Module1
     internal unsafe static IPreferencesRet* chp(
         pk* p)
     {
-        var pointer = *(IPreferencesRet**)p;
+        var pointer = (IPreferencesRet*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -1323,7 +1323,7 @@ internal partial class Module1
     internal unsafe static IAccountingPreferences* chr(
         os* p)
     {
-        var pointer = *(IAccountingPreferences**)p;
+        var pointer = (IAccountingPreferences*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -1334,7 +1334,7 @@ internal partial class Module1
     internal unsafe static IFinanceChargePreferences* cht(
         ot* p)
     {
-        var pointer = *(IFinanceChargePreferences**)p;
+        var pointer = (IFinanceChargePreferences*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -1370,7 +1370,7 @@ internal partial class Module1
     internal unsafe static IQBENCalculateChargesFromType* chw(
         nz* p)
     {
-        var pointer = *(IQBENCalculateChargesFromType**)p;
+        var pointer = (IQBENCalculateChargesFromType*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -1402,7 +1402,7 @@ internal partial class Module1
     internal unsafe static IJobsAndEstimatesPreferences* chz(
         ou* p)
     {
-        var pointer = *(IJobsAndEstimatesPreferences**)p;
+        var pointer = (IJobsAndEstimatesPreferences*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -1434,7 +1434,7 @@ internal partial class Module1
     internal unsafe static IMultiCurrencyPreferences* cic(
         ov* p)
     {
-        var pointer = *(IMultiCurrencyPreferences**)p;
+        var pointer = (IMultiCurrencyPreferences*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);
@@ -1466,7 +1466,7 @@ internal partial class Module1
     internal unsafe static IPurchasesAndVendorsPreferences* cif(
         ow* p)
     {
-        var pointer = *(IPurchasesAndVendorsPreferences**)p;
+        var pointer = (IPurchasesAndVendorsPreferences*)(uint)*(int*)p;
         if (((nuint)pointer == 0))
         {
             _com_issue_error(-0x7fffbffd);

@@ -14,10 +14,12 @@ public unsafe class ComPointerTests
         Assert.Equal(hr, error.HResult);
     }
 
+    // A smart pointer is one word; the word after it belongs to whatever sits beside it, and is held here.
     private static int* Word(int value)
     {
-        int* word = (int*)Native.Block(4U);
-        *word = value;
+        int* word = (int*)Native.Block(8U);
+        word[0] = value;
+        word[1] = 0x2222;
         return word;
     }
 

@@ -720,7 +720,7 @@ internal partial class Module1
     /// Releases the text at each offset and zeroes its word. A list reference holds text at its +0
     /// and +4.
     /// </summary>
-    private static unsafe void ReleaseBstrFields(byte* target, params int[] offsets)
+    internal static unsafe void ReleaseBstrFields(byte* target, params int[] offsets)
     {
         foreach (int offset in offsets)
         {

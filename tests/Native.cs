@@ -41,18 +41,6 @@ internal static unsafe class Native
         return *(int*)(*(int*)(record + offset) + 8);
     }
 
-    internal static void Release(byte* record, params int[] offsets)
-    {
-        foreach (int offset in offsets)
-        {
-            if (*(int*)(record + offset) != 0)
-            {
-                Module1.arf((uint)*(int*)(record + offset));
-                *(int*)(record + offset) = 0;
-            }
-        }
-    }
-
     /// <summary>
     /// Lays out a vector at the given place: storage for capacity elements, one element for each
     /// text, the text at textOffset of its element.

@@ -128,7 +128,7 @@ public unsafe class VectorTests
 
         for (int offset = 0; offset < 100; offset += 4)
         {
-            Release(copy, offset);
+            Module1.ReleaseBstrFields(copy, offset);
         }
         switch (name)
         {

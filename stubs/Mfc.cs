@@ -8,11 +8,12 @@ internal partial class Module1
 {
     private static unsafe CRuntimeClass* dialogClass;
 
-    // The buttons of each MB_ type from MB_OK to MB_RETRYCANCEL: IDOK 1, IDCANCEL 2, IDABORT 3,
-    // IDRETRY 4, IDIGNORE 5, IDYES 6, IDNO 7.
+    // The buttons of each MB_ type from MB_OK to MB_CANCELTRYCONTINUE: IDOK 1, IDCANCEL 2,
+    // IDABORT 3, IDRETRY 4, IDIGNORE 5, IDYES 6, IDNO 7, IDTRYAGAIN 10, IDCONTINUE 11.
     private static readonly int[][] messageBoxButtons =
     {
         new[] { 1 }, new[] { 1, 2 }, new[] { 3, 4, 5 }, new[] { 6, 7, 2 }, new[] { 6, 7 }, new[] { 4, 2 },
+        new[] { 2, 10, 11 },
     };
 
     internal static unsafe int dov(CWnd* window, sbyte* text, sbyte* caption, uint type)

@@ -56,7 +56,7 @@ internal partial class Module1
                 control.Position += control.Step;
                 if (control.Position > control.Upper)
                 {
-                    control.Position = control.Lower + (control.Position - control.Upper);
+                    control.Position = control.Lower + (control.Position - control.Upper) % (control.Upper - control.Lower + 1);
                 }
                 return old;
             // PBM_SETRANGE32

@@ -63,6 +63,9 @@ public unsafe class WindowTests
         Module1.SetProgressPos(bar, 18);
         Assert.Equal(18, Module1.StepProgress(bar));
         Assert.Equal(12, Module1.StepProgress(bar));
+        Module1.SetProgressStep(bar, 25);
+        Module1.StepProgress(bar);
+        Assert.InRange(Module1.StepProgress(bar), 10, 20);
     }
 
     [Fact]
@@ -95,6 +98,7 @@ public unsafe class WindowTests
                 Assert.Equal(1, Module1.ShowMessageBox(null, (sbyte*)text, (sbyte*)caption, 0U));
                 Assert.Equal(7, Module1.ShowMessageBox(null, (sbyte*)text, (sbyte*)caption, 0x104U));
                 Assert.Equal(5, Module1.ShowMessageBox(null, (sbyte*)text, (sbyte*)caption, 0x202U));
+                Assert.Equal(10, Module1.ShowMessageBox(null, (sbyte*)text, (sbyte*)caption, 0x106U));
             }
         }
         finally

@@ -33,8 +33,8 @@ internal static unsafe class Program
         string[] descriptions = args.Length > 1 ? args[1..] : new[] { "Oak shelving", "Brass hinges", "Delivery" };
 
         int session = 0;
-        Module1.ced((pf*)&session, Module1.SessionManagerClassId, null, 1U);
-        Console.WriteLine($"Session manager at 0x{(int)Module1.ceg((pf*)&session):X8}");
+        Module1.CreateSessionManager((pf*)&session, Module1.SessionManagerClassId, null, 1U);
+        Console.WriteLine($"Session manager at 0x{(int)Module1.DerefQBSessionManager((pf*)&session):X8}");
 
         // An estimate: its links at +392 and its lines at +416.
         byte* estimate = (byte*)Module1.@new(440U);
@@ -54,7 +54,7 @@ internal static unsafe class Program
         }
 
         byte* copy = (byte*)Module1.@new(440U);
-        Module1.bdl((QB_Estimate*)copy, (QB_Estimate*)estimate);
+        Module1.AssignEstimate((QB_Estimate*)copy, (QB_Estimate*)estimate);
         Console.WriteLine($"Copied the estimate for {Text(copy)}");
 
         byte* copiedLines = (byte*)*(int*)(copy + 416 + 12);

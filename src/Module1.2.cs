@@ -8,7 +8,7 @@ internal partial class Module1
     /// from +0 through +36. Each slot points at shared string data with its reference count at +8,
     /// so the copy shares that data and does not duplicate it.
     /// </summary>
-    internal unsafe static QB_Address* bde(
+    internal unsafe static QB_Address* AssignAddress(
         QB_Address* p,
         QB_Address* s)
     {
@@ -19,10 +19,10 @@ internal partial class Module1
             var current = (uint)*(int*)p;
             if (current != 0)
             {
-                // The old reference is handed to arf and the slot cleared before the new value is
+                // The old reference is released and the slot cleared before the new value is
                 // stored, so a failure in between leaves the slot null and not holding a released
                 // pointer.
-                arf(current);
+                ReleaseBstrData(current);
                 *(int*)p = 0;
             }
             var data = *(int*)s;
@@ -44,7 +44,7 @@ internal partial class Module1
             var current = (uint)*(int*)target4;
             if (current != 0)
             {
-                arf(current);
+                ReleaseBstrData(current);
                 *(int*)target4 = 0;
             }
             var data = *(int*)source4;
@@ -61,7 +61,7 @@ internal partial class Module1
             var current = (uint)*(int*)target8;
             if (current != 0)
             {
-                arf(current);
+                ReleaseBstrData(current);
                 *(int*)target8 = 0;
             }
             var data = *(int*)source8;
@@ -78,7 +78,7 @@ internal partial class Module1
             var current = (uint)*(int*)target12;
             if (current != 0)
             {
-                arf(current);
+                ReleaseBstrData(current);
                 *(int*)target12 = 0;
             }
             var data = *(int*)source12;
@@ -95,7 +95,7 @@ internal partial class Module1
             var current = (uint)*(int*)target16;
             if (current != 0)
             {
-                arf(current);
+                ReleaseBstrData(current);
                 *(int*)target16 = 0;
             }
             var data = *(int*)source16;
@@ -112,7 +112,7 @@ internal partial class Module1
             var current = (uint)*(int*)target20;
             if (current != 0)
             {
-                arf(current);
+                ReleaseBstrData(current);
                 *(int*)target20 = 0;
             }
             var data = *(int*)source20;
@@ -129,7 +129,7 @@ internal partial class Module1
             var current = (uint)*(int*)target24;
             if (current != 0)
             {
-                arf(current);
+                ReleaseBstrData(current);
                 *(int*)target24 = 0;
             }
             var data = *(int*)source24;
@@ -146,7 +146,7 @@ internal partial class Module1
             var current = (uint)*(int*)target28;
             if (current != 0)
             {
-                arf(current);
+                ReleaseBstrData(current);
                 *(int*)target28 = 0;
             }
             var data = *(int*)source28;
@@ -163,7 +163,7 @@ internal partial class Module1
             var current = (uint)*(int*)target32;
             if (current != 0)
             {
-                arf(current);
+                ReleaseBstrData(current);
                 *(int*)target32 = 0;
             }
             var data = *(int*)source32;
@@ -180,7 +180,7 @@ internal partial class Module1
             var current = (uint)*(int*)target36;
             if (current != 0)
             {
-                arf(current);
+                ReleaseBstrData(current);
                 *(int*)target36 = 0;
             }
             var data = *(int*)source36;
@@ -194,31 +194,31 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Copies a whole sales order: the header through bdg, then the line-item vector at +424 and
+    /// Copies a whole sales order: its header, then the line-item vector at +424 and
     /// the linked-transaction vector at +448. These offsets depend on the layout of QB_SalesOrder
     /// and must change with it.
     /// </summary>
-    internal unsafe static QB_SalesOrder* bdf(
+    internal unsafe static QB_SalesOrder* AssignSalesOrder(
         QB_SalesOrder* p,
         QB_SalesOrder* s)
     {
-        bdg((QB_SalesOrderHeader*)p, (QB_SalesOrderHeader*)s);
-        cdv((std.dn*)((long)p + 424), (std.dn*)((long)s + 424));
-        cdp((std.dk*)((long)p + 448), (std.dk*)((long)s + 448));
+        AssignSalesOrderHeader((QB_SalesOrderHeader*)p, (QB_SalesOrderHeader*)s);
+        AssignSalesOrderLineVector((std.dn*)((long)p + 424), (std.dn*)((long)s + 424));
+        AssignTxnLinkVector((std.dk*)((long)p + 448), (std.dk*)((long)s + 448));
         return p;
     }
 
     /// <summary>
-    /// Copies a purchase order: the header through bdi, then the line-item vector at +392 and the
+    /// Copies a purchase order: its header, then the line-item vector at +392 and the
     /// linked-transaction vector at +416.
     /// </summary>
-    internal unsafe static QB_PurchaseOrder* bdh(
+    internal unsafe static QB_PurchaseOrder* AssignPurchaseOrder(
         QB_PurchaseOrder* p,
         QB_PurchaseOrder* s)
     {
-        bdi((QB_PurchaseOrderHeader*)p, (QB_PurchaseOrderHeader*)s);
-        cdt((std.dm*)((long)p + 392), (std.dm*)((long)s + 392));
-        cdp((std.dk*)((long)p + 416), (std.dk*)((long)s + 416));
+        AssignPurchaseOrderHeader((QB_PurchaseOrderHeader*)p, (QB_PurchaseOrderHeader*)s);
+        AssignPurchaseOrderLineVector((std.dm*)((long)p + 392), (std.dm*)((long)s + 392));
+        AssignTxnLinkVector((std.dk*)((long)p + 416), (std.dk*)((long)s + 416));
         return p;
     }
 
@@ -226,13 +226,13 @@ internal partial class Module1
     /// Copies an estimate. Unlike the two order types, the linked-transaction vector comes first at
     /// +392 and the line items follow at +416.
     /// </summary>
-    internal unsafe static QB_Estimate* bdl(
+    internal unsafe static QB_Estimate* AssignEstimate(
         QB_Estimate* p,
         QB_Estimate* s)
     {
-        bdm((QB_EstimateHeader*)p, (QB_EstimateHeader*)s);
-        cdp((std.dk*)((long)p + 392), (std.dk*)((long)s + 392));
-        cdr((std.dl*)((long)p + 416), (std.dl*)((long)s + 416));
+        AssignEstimateHeader((QB_EstimateHeader*)p, (QB_EstimateHeader*)s);
+        AssignTxnLinkVector((std.dk*)((long)p + 392), (std.dk*)((long)s + 392));
+        AssignEstimateLineVector((std.dl*)((long)p + 416), (std.dl*)((long)s + 416));
         return p;
     }
 
@@ -241,7 +241,7 @@ internal partial class Module1
     /// enough. As read here, the first element is at +12, one past the last at +16, and the end of
     /// storage at +20. Each element is 0x90 bytes.
     /// </summary>
-    internal unsafe static std.dk* cdp(
+    internal unsafe static std.dk* AssignTxnLinkVector(
         std.dk* p,
         std.dk* _Right)
     {
@@ -253,10 +253,10 @@ internal partial class Module1
             var rightFirst = *(int*)((long)_Right + 12);
             // Counts come from byte spans. For example, a span of 432 bytes is 3 links.
             var newCount = (rightLast - rightFirst) / 0x90;
-            // An empty source empties p through auu and skips all three copy paths below.
+            // An empty source only empties p, and skips all three copy paths below.
             if (newCount == 0)
             {
-                auu(p);
+                ClearTxnLinkVector(p);
             }
             else
             {
@@ -268,9 +268,9 @@ internal partial class Module1
                 // and destroys elements 3 and 4.
                 if ((uint)newCount <= (uint)oldCount)
                 {
-                    // The position ayg returns is where the surplus starts, so the destroy loop
+                    // The returned position is where the surplus starts, so the destroy loop
                     // runs from it up to the old end.
-                    var newLast = ayg((QB_TxnLink*)rightFirst, (QB_TxnLink*)rightLast, (QB_TxnLink*)first);
+                    var newLast = CopyTxnLinkRange((QB_TxnLink*)rightFirst, (QB_TxnLink*)rightLast, (QB_TxnLink*)first);
                     var oldLast = (QB_TxnLink*)(*(int*)((long)p + 16));
                     var item = newLast;
                     // After the loop the end pointer is set to first plus newCount elements, which
@@ -279,7 +279,7 @@ internal partial class Module1
                     {
                         do
                         {
-                            azc(item);
+                            DestroyTxnLink(item);
                             item = (QB_TxnLink*)((long)item + 0x90);
                         } while (item != oldLast);
                     }
@@ -300,7 +300,7 @@ internal partial class Module1
                         capacity = (*(int*)((long)p + 20) - first) / 0x90;
                     }
                     // The new elements fit in spare capacity. The first oldCount are assigned over
-                    // live objects, and only the rest are built by dag in the storage past the old
+                    // live objects, and only the rest are built in the storage past the old
                     // end. For example, with 2 old, 3 new and capacity 4, two are assigned and one
                     // is constructed.
                     if ((uint)newCount <= (uint)capacity)
@@ -309,13 +309,13 @@ internal partial class Module1
                         // rightMiddle is the first source element that has no live counterpart in
                         // p.
                         var rightMiddle = (QB_TxnLink*)(oldCount * 0x90 + rightStart);
-                        ayg((QB_TxnLink*)rightStart, rightMiddle, (QB_TxnLink*)first);
-                        *(int*)((long)p + 16) = (int)dag(p, rightMiddle, (QB_TxnLink*)(*(int*)((long)_Right + 16)), (QB_TxnLink*)(*(int*)((long)p + 16)));
+                        CopyTxnLinkRange((QB_TxnLink*)rightStart, rightMiddle, (QB_TxnLink*)first);
+                        *(int*)((long)p + 16) = (int)BuildTxnLinkCopies(p, rightMiddle, (QB_TxnLink*)(*(int*)((long)_Right + 16)), (QB_TxnLink*)(*(int*)((long)p + 16)));
                     }
                     else
                     {
                         // Not enough capacity: every old element is destroyed and the old buffer
-                        // freed before awb allocates room for count elements.
+                        // freed before AllocateTxnLinkVector allocates room for count elements.
                         if (first != 0)
                         {
                             var end = (QB_TxnLink*)last;
@@ -324,17 +324,17 @@ internal partial class Module1
                             {
                                 do
                                 {
-                                    azc(item);
+                                    DestroyTxnLink(item);
                                     item = (QB_TxnLink*)((long)item + 0x90);
                                 } while (item != end);
                             }
                             delete((void*)(*(int*)((long)p + 12)));
                         }
                         var count = (uint)((*(int*)((long)_Right + 16) - *(int*)((long)_Right + 12)) / 0x90);
-                        // When awb returns false, the end pointer at +16 is not written here.
-                        if (awb(p, count))
+                        // When no storage is taken, the end pointer at +16 is not written here.
+                        if (AllocateTxnLinkVector(p, count))
                         {
-                            *(int*)((long)p + 16) = (int)dag(p, (QB_TxnLink*)(*(int*)((long)_Right + 12)), (QB_TxnLink*)(*(int*)((long)_Right + 16)), (QB_TxnLink*)(*(int*)((long)p + 12)));
+                            *(int*)((long)p + 16) = (int)BuildTxnLinkCopies(p, (QB_TxnLink*)(*(int*)((long)_Right + 12)), (QB_TxnLink*)(*(int*)((long)_Right + 16)), (QB_TxnLink*)(*(int*)((long)p + 12)));
                         }
                     }
                 }
@@ -344,10 +344,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same three-way copy as cdp, for estimate line items of 0xe0 bytes. aux empties, ayh assigns,
-    /// aui destroys, dah constructs and awg allocates.
+    /// Same three-way copy as AssignTxnLinkVector, for estimate line items of 0xe0 bytes.
+    /// ClearEstimateLineVector empties, CopyEstimateLineRange assigns, DestroyEstimateLine destroys,
+    /// BuildEstimateLineCopies constructs and AllocateEstimateLineVector allocates.
     /// </summary>
-    internal unsafe static std.dl* cdr(
+    internal unsafe static std.dl* AssignEstimateLineVector(
         std.dl* p,
         std.dl* _Right)
     {
@@ -358,7 +359,7 @@ internal partial class Module1
             var newCount = (rightLast - rightFirst) / 0xe0;
             if (newCount == 0)
             {
-                aux(p);
+                ClearEstimateLineVector(p);
             }
             else
             {
@@ -367,14 +368,14 @@ internal partial class Module1
                 var oldCount = (last - first) / 0xe0;
                 if ((uint)newCount <= (uint)oldCount)
                 {
-                    var newLast = ayh((QB_EstimateLineitem*)rightFirst, (QB_EstimateLineitem*)rightLast, (QB_EstimateLineitem*)first);
+                    var newLast = CopyEstimateLineRange((QB_EstimateLineitem*)rightFirst, (QB_EstimateLineitem*)rightLast, (QB_EstimateLineitem*)first);
                     var oldLast = (QB_EstimateLineitem*)(*(int*)((long)p + 16));
                     var item = newLast;
                     if (newLast != oldLast)
                     {
                         do
                         {
-                            aui(item);
+                            DestroyEstimateLine(item);
                             item = (QB_EstimateLineitem*)((long)item + 0xe0);
                         } while (item != oldLast);
                     }
@@ -396,8 +397,8 @@ internal partial class Module1
                     {
                         var rightStart = *(int*)((long)_Right + 12);
                         var rightMiddle = (QB_EstimateLineitem*)(oldCount * 0xe0 + rightStart);
-                        ayh((QB_EstimateLineitem*)rightStart, rightMiddle, (QB_EstimateLineitem*)first);
-                        *(int*)((long)p + 16) = (int)dah(p, rightMiddle, (QB_EstimateLineitem*)(*(int*)((long)_Right + 16)), (QB_EstimateLineitem*)(*(int*)((long)p + 16)));
+                        CopyEstimateLineRange((QB_EstimateLineitem*)rightStart, rightMiddle, (QB_EstimateLineitem*)first);
+                        *(int*)((long)p + 16) = (int)BuildEstimateLineCopies(p, rightMiddle, (QB_EstimateLineitem*)(*(int*)((long)_Right + 16)), (QB_EstimateLineitem*)(*(int*)((long)p + 16)));
                     }
                     else
                     {
@@ -409,16 +410,16 @@ internal partial class Module1
                             {
                                 do
                                 {
-                                    aui(item);
+                                    DestroyEstimateLine(item);
                                     item = (QB_EstimateLineitem*)((long)item + 0xe0);
                                 } while (item != end);
                             }
                             delete((void*)(*(int*)((long)p + 12)));
                         }
                         var count = (uint)((*(int*)((long)_Right + 16) - *(int*)((long)_Right + 12)) / 0xe0);
-                        if (awg(p, count))
+                        if (AllocateEstimateLineVector(p, count))
                         {
-                            *(int*)((long)p + 16) = (int)dah(p, (QB_EstimateLineitem*)(*(int*)((long)_Right + 12)), (QB_EstimateLineitem*)(*(int*)((long)_Right + 16)), (QB_EstimateLineitem*)(*(int*)((long)p + 12)));
+                            *(int*)((long)p + 16) = (int)BuildEstimateLineCopies(p, (QB_EstimateLineitem*)(*(int*)((long)_Right + 12)), (QB_EstimateLineitem*)(*(int*)((long)_Right + 16)), (QB_EstimateLineitem*)(*(int*)((long)p + 12)));
                         }
                     }
                 }
@@ -428,10 +429,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same three-way copy as cdp, for purchase order line items of 0xf0 bytes. ava empties, ayi
-    /// assigns, auj destroys, dai constructs and awl allocates.
+    /// Same three-way copy as AssignTxnLinkVector, for purchase order line items of 0xf0 bytes.
+    /// ClearPurchaseOrderLineVector empties, CopyPurchaseOrderLineRange assigns,
+    /// DestroyPurchaseOrderLine destroys, BuildPurchaseOrderLineCopies constructs and
+    /// AllocatePurchaseOrderLineVector allocates.
     /// </summary>
-    internal unsafe static std.dm* cdt(
+    internal unsafe static std.dm* AssignPurchaseOrderLineVector(
         std.dm* p,
         std.dm* _Right)
     {
@@ -442,7 +445,7 @@ internal partial class Module1
             var newCount = (rightLast - rightFirst) / 0xf0;
             if (newCount == 0)
             {
-                ava(p);
+                ClearPurchaseOrderLineVector(p);
             }
             else
             {
@@ -451,14 +454,14 @@ internal partial class Module1
                 var oldCount = (last - first) / 0xf0;
                 if ((uint)newCount <= (uint)oldCount)
                 {
-                    var newLast = ayi((QB_PurchaseOrderLineitem*)rightFirst, (QB_PurchaseOrderLineitem*)rightLast, (QB_PurchaseOrderLineitem*)first);
+                    var newLast = CopyPurchaseOrderLineRange((QB_PurchaseOrderLineitem*)rightFirst, (QB_PurchaseOrderLineitem*)rightLast, (QB_PurchaseOrderLineitem*)first);
                     var oldLast = (QB_PurchaseOrderLineitem*)(*(int*)((long)p + 16));
                     var item = newLast;
                     if (newLast != oldLast)
                     {
                         do
                         {
-                            auj(item);
+                            DestroyPurchaseOrderLine(item);
                             item = (QB_PurchaseOrderLineitem*)((long)item + 0xf0);
                         } while (item != oldLast);
                     }
@@ -480,8 +483,8 @@ internal partial class Module1
                     {
                         var rightStart = *(int*)((long)_Right + 12);
                         var rightMiddle = (QB_PurchaseOrderLineitem*)(oldCount * 0xf0 + rightStart);
-                        ayi((QB_PurchaseOrderLineitem*)rightStart, rightMiddle, (QB_PurchaseOrderLineitem*)first);
-                        *(int*)((long)p + 16) = (int)dai(p, rightMiddle, (QB_PurchaseOrderLineitem*)(*(int*)((long)_Right + 16)), (QB_PurchaseOrderLineitem*)(*(int*)((long)p + 16)));
+                        CopyPurchaseOrderLineRange((QB_PurchaseOrderLineitem*)rightStart, rightMiddle, (QB_PurchaseOrderLineitem*)first);
+                        *(int*)((long)p + 16) = (int)BuildPurchaseOrderLineCopies(p, rightMiddle, (QB_PurchaseOrderLineitem*)(*(int*)((long)_Right + 16)), (QB_PurchaseOrderLineitem*)(*(int*)((long)p + 16)));
                     }
                     else
                     {
@@ -493,16 +496,16 @@ internal partial class Module1
                             {
                                 do
                                 {
-                                    auj(item);
+                                    DestroyPurchaseOrderLine(item);
                                     item = (QB_PurchaseOrderLineitem*)((long)item + 0xf0);
                                 } while (item != end);
                             }
                             delete((void*)(*(int*)((long)p + 12)));
                         }
                         var count = (uint)((*(int*)((long)_Right + 16) - *(int*)((long)_Right + 12)) / 0xf0);
-                        if (awl(p, count))
+                        if (AllocatePurchaseOrderLineVector(p, count))
                         {
-                            *(int*)((long)p + 16) = (int)dai(p, (QB_PurchaseOrderLineitem*)(*(int*)((long)_Right + 12)), (QB_PurchaseOrderLineitem*)(*(int*)((long)_Right + 16)), (QB_PurchaseOrderLineitem*)(*(int*)((long)p + 12)));
+                            *(int*)((long)p + 16) = (int)BuildPurchaseOrderLineCopies(p, (QB_PurchaseOrderLineitem*)(*(int*)((long)_Right + 12)), (QB_PurchaseOrderLineitem*)(*(int*)((long)_Right + 16)), (QB_PurchaseOrderLineitem*)(*(int*)((long)p + 12)));
                         }
                     }
                 }
@@ -512,10 +515,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same three-way copy as cdp, for sales order line items of 0xd8 bytes. avd empties, ayj
-    /// assigns, auk destroys, daj constructs and awq allocates.
+    /// Same three-way copy as AssignTxnLinkVector, for sales order line items of 0xd8 bytes.
+    /// ClearSalesOrderLineVector empties, CopySalesOrderLineRange assigns, DestroySalesOrderLine
+    /// destroys, BuildSalesOrderLineCopies constructs and AllocateSalesOrderLineVector allocates.
     /// </summary>
-    internal unsafe static std.dn* cdv(
+    internal unsafe static std.dn* AssignSalesOrderLineVector(
         std.dn* p,
         std.dn* _Right)
     {
@@ -526,7 +530,7 @@ internal partial class Module1
             var newCount = (rightLast - rightFirst) / 0xd8;
             if (newCount == 0)
             {
-                avd(p);
+                ClearSalesOrderLineVector(p);
             }
             else
             {
@@ -535,14 +539,14 @@ internal partial class Module1
                 var oldCount = (last - first) / 0xd8;
                 if ((uint)newCount <= (uint)oldCount)
                 {
-                    var newLast = ayj((QB_SalesOrderLineitem*)rightFirst, (QB_SalesOrderLineitem*)rightLast, (QB_SalesOrderLineitem*)first);
+                    var newLast = CopySalesOrderLineRange((QB_SalesOrderLineitem*)rightFirst, (QB_SalesOrderLineitem*)rightLast, (QB_SalesOrderLineitem*)first);
                     var oldLast = (QB_SalesOrderLineitem*)(*(int*)((long)p + 16));
                     var item = newLast;
                     if (newLast != oldLast)
                     {
                         do
                         {
-                            auk(item);
+                            DestroySalesOrderLine(item);
                             item = (QB_SalesOrderLineitem*)((long)item + 0xd8);
                         } while (item != oldLast);
                     }
@@ -564,8 +568,8 @@ internal partial class Module1
                     {
                         var rightStart = *(int*)((long)_Right + 12);
                         var rightMiddle = (QB_SalesOrderLineitem*)(oldCount * 0xd8 + rightStart);
-                        ayj((QB_SalesOrderLineitem*)rightStart, rightMiddle, (QB_SalesOrderLineitem*)first);
-                        *(int*)((long)p + 16) = (int)daj(p, rightMiddle, (QB_SalesOrderLineitem*)(*(int*)((long)_Right + 16)), (QB_SalesOrderLineitem*)(*(int*)((long)p + 16)));
+                        CopySalesOrderLineRange((QB_SalesOrderLineitem*)rightStart, rightMiddle, (QB_SalesOrderLineitem*)first);
+                        *(int*)((long)p + 16) = (int)BuildSalesOrderLineCopies(p, rightMiddle, (QB_SalesOrderLineitem*)(*(int*)((long)_Right + 16)), (QB_SalesOrderLineitem*)(*(int*)((long)p + 16)));
                     }
                     else
                     {
@@ -577,16 +581,16 @@ internal partial class Module1
                             {
                                 do
                                 {
-                                    auk(item);
+                                    DestroySalesOrderLine(item);
                                     item = (QB_SalesOrderLineitem*)((long)item + 0xd8);
                                 } while (item != end);
                             }
                             delete((void*)(*(int*)((long)p + 12)));
                         }
                         var count = (uint)((*(int*)((long)_Right + 16) - *(int*)((long)_Right + 12)) / 0xd8);
-                        if (awq(p, count))
+                        if (AllocateSalesOrderLineVector(p, count))
                         {
-                            *(int*)((long)p + 16) = (int)daj(p, (QB_SalesOrderLineitem*)(*(int*)((long)_Right + 12)), (QB_SalesOrderLineitem*)(*(int*)((long)_Right + 16)), (QB_SalesOrderLineitem*)(*(int*)((long)p + 12)));
+                            *(int*)((long)p + 16) = (int)BuildSalesOrderLineCopies(p, (QB_SalesOrderLineitem*)(*(int*)((long)_Right + 12)), (QB_SalesOrderLineitem*)(*(int*)((long)_Right + 16)), (QB_SalesOrderLineitem*)(*(int*)((long)p + 12)));
                         }
                     }
                 }
@@ -599,7 +603,7 @@ internal partial class Module1
     /// Builds the begin iterator of p: the container proxy from +0 and the first-element position.
     /// s is cleared first so it holds a defined value if the range check reports an error.
     /// </summary>
-    internal unsafe static std.hp* cdz(
+    internal unsafe static std.hp* GetBeginIterator(
         std.dp* p,
         std.hp* s)
     {
@@ -617,10 +621,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Builds the end iterator of p, with the same range check as cdz but the one-past-last
+    /// Builds the end iterator of p, with the begin iterator's range check but the one-past-last
     /// position.
     /// </summary>
-    internal unsafe static std.hp* cea(
+    internal unsafe static std.hp* GetEndIterator(
         std.dp* p,
         std.hp* s)
     {
@@ -639,14 +643,14 @@ internal partial class Module1
     /// Creates the COM object for clsid into the smart pointer p. p is zeroed first so it is null
     /// whenever creation does not succeed.
     /// </summary>
-    internal unsafe static pf* ced(
+    internal unsafe static pf* CreateSessionManager(
         pf* p,
         _GUID* clsid,
         IUnknown* pOuter,
         uint dwClsContext)
     {
         *(int*)p = 0;
-        var hr = cvj(p, clsid, pOuter, dwClsContext);
+        var hr = CreateInstance(p, clsid, pOuter, dwClsContext);
         if (hr < 0)
         {
             // One specific failure HRESULT is let through and leaves p null. Every other negative
@@ -664,7 +668,7 @@ internal partial class Module1
     /// Accessor for the session manager that raises a COM error instead of returning null, so a
     /// failed creation surfaces on first use rather than as a null dereference.
     /// </summary>
-    internal unsafe static IQBSessionManager* ceg(
+    internal unsafe static IQBSessionManager* DerefQBSessionManager(
         pf* p)
     {
         var pointer = (IQBSessionManager*)(uint)*(int*)p;
@@ -676,10 +680,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same null-raising accessor as ceg, for the message set request. The single-argument
+    /// The same null-raising accessor, for the message set request. The single-argument
     /// accessors below that return an interface pointer follow the same rule.
     /// </summary>
-    internal unsafe static IMsgSetRequest* cej(
+    internal unsafe static IMsgSetRequest* DerefMsgSetRequest(
         jk* p)
     {
         var pointer = (IMsgSetRequest*)(uint)*(int*)p;
@@ -691,9 +695,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Begin iterator for std.kc, built and checked like cdz.
+    /// Begin iterator for std.kc, built and checked like the one above.
     /// </summary>
-    internal unsafe static std.im* ces(
+    internal unsafe static std.im* GetBeginIterator(
         std.kc* p,
         std.im* s)
     {
@@ -709,9 +713,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// End iterator for std.kc, built and checked like cea.
+    /// End iterator for std.kc, built and checked like the one above.
     /// </summary>
-    internal unsafe static std.im* cet(
+    internal unsafe static std.im* GetEndIterator(
         std.kc* p,
         std.im* s)
     {
@@ -732,7 +736,7 @@ internal partial class Module1
     /// +4.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool cew(
+    internal unsafe static bool IteratorsDiffer(
         std.jh* p,
         std.jh* _Right)
     {
@@ -754,7 +758,7 @@ internal partial class Module1
         return *(int*)((long)p + 4) != *(int*)((long)_Right + 4);
     }
 
-    internal unsafe static IAttributesRqSet* cey(
+    internal unsafe static IAttributesRqSet* DerefAttributesRqSet(
         mp* p)
     {
         var pointer = (IAttributesRqSet*)(uint)*(int*)p;
@@ -769,7 +773,7 @@ internal partial class Module1
     /// Builds a smart pointer from an integer literal. Only 0 is accepted; any other value raises a
     /// COM error after p has already been set to null.
     /// </summary>
-    internal unsafe static gt* avj(
+    internal unsafe static gt* InitMsgSetResponse(
         gt* p,
         int @null)
     {
@@ -782,9 +786,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Accessor for the message set response, raising a COM error on null like ceg.
+    /// Accessor for the message set response, raising a COM error on null like the others.
     /// </summary>
-    internal unsafe static IMsgSetResponse* cfb(
+    internal unsafe static IMsgSetResponse* DerefMsgSetResponse(
         gt* p)
     {
         var pointer = (IMsgSetResponse*)(uint)*(int*)p;
@@ -799,7 +803,7 @@ internal partial class Module1
     /// Truth test with no argument: true exactly when p holds a pointer.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool cfc(
+    internal unsafe static bool MsgSetResponseToBool(
         gt* p)
     {
         int isSet;
@@ -819,7 +823,7 @@ internal partial class Module1
     /// result is true when p holds a pointer.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool cfd(
+    internal unsafe static bool MsgSetResponseNotNull(
         gt* p,
         int @null)
     {
@@ -830,7 +834,7 @@ internal partial class Module1
         return ((((*(int*)p != 0)) ? 1 : 0) != 0);
     }
 
-    internal unsafe static IHostRet* cff(
+    internal unsafe static IHostRet* DerefHostRet(
         pj* p)
     {
         var pointer = (IHostRet*)(uint)*(int*)p;
@@ -841,7 +845,7 @@ internal partial class Module1
         return pointer;
     }
 
-    internal unsafe static IResponseList* cfh(
+    internal unsafe static IResponseList* DerefResponseList(
         np* p)
     {
         var pointer = (IResponseList*)(uint)*(int*)p;
@@ -853,11 +857,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same rule as cfd for the response list. The other two-argument bool helpers below check the
+    /// Same rule as MsgSetResponseNotNull, for the response list. The two-argument tests below check the
     /// literal the same way before testing the held pointer.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool cfi(
+    internal unsafe static bool ResponseListNotNull(
         np* p,
         int @null)
     {
@@ -877,7 +881,7 @@ internal partial class Module1
         return ((byte)isSet != 0);
     }
 
-    internal unsafe static IResponse* cfk(
+    internal unsafe static IResponse* DerefResponse(
         no* p)
     {
         var pointer = (IResponse*)(uint)*(int*)p;
@@ -888,7 +892,7 @@ internal partial class Module1
         return pointer;
     }
 
-    internal unsafe static IQBStringType* cfn(
+    internal unsafe static IQBStringType* DerefQBStringType(
         jl* p)
     {
         var pointer = (IQBStringType*)(uint)*(int*)p;
@@ -900,7 +904,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool cfo(
+    internal unsafe static bool QBStringTypeNotNull(
         jl* p,
         int @null)
     {
@@ -920,7 +924,7 @@ internal partial class Module1
         return ((byte)isSet != 0);
     }
 
-    internal unsafe static IQBGUIDType* cfr(
+    internal unsafe static IQBGUIDType* DerefQBGUIDType(
         jw* p)
     {
         var pointer = (IQBGUIDType*)(uint)*(int*)p;
@@ -932,7 +936,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool cfs(
+    internal unsafe static bool QBGUIDTypeNotNull(
         jw* p,
         int @null)
     {
@@ -952,7 +956,7 @@ internal partial class Module1
         return ((byte)isSet != 0);
     }
 
-    internal unsafe static IQBENDataExtTypeType* cfu(
+    internal unsafe static IQBENDataExtTypeType* DerefQBENDataExtTypeType(
         jv* p)
     {
         var pointer = (IQBENDataExtTypeType*)(uint)*(int*)p;
@@ -963,7 +967,7 @@ internal partial class Module1
         return pointer;
     }
 
-    internal unsafe static IQBIDType* cfx(
+    internal unsafe static IQBIDType* DerefQBIDType(
         jt* p)
     {
         var pointer = (IQBIDType*)(uint)*(int*)p;
@@ -975,7 +979,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool cfy(
+    internal unsafe static bool QBIDTypeNotNull(
         jt* p,
         int @null)
     {
@@ -995,7 +999,7 @@ internal partial class Module1
         return ((byte)isSet != 0);
     }
 
-    internal unsafe static IAddress* cga(
+    internal unsafe static IAddress* DerefAddress(
         jq* p)
     {
         var pointer = (IAddress*)(uint)*(int*)p;
@@ -1006,7 +1010,7 @@ internal partial class Module1
         return pointer;
     }
 
-    internal unsafe static IQBIntType* cgc(
+    internal unsafe static IQBIntType* DerefQBIntType(
         jp* p)
     {
         var pointer = (IQBIntType*)(uint)*(int*)p;
@@ -1018,7 +1022,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool cgd(
+    internal unsafe static bool QBIntTypeNotNull(
         jp* p,
         int @null)
     {
@@ -1038,7 +1042,7 @@ internal partial class Module1
         return ((byte)isSet != 0);
     }
 
-    internal unsafe static IQBDateTimeType* cgf(
+    internal unsafe static IQBDateTimeType* DerefQBDateTimeType(
         js* p)
     {
         var pointer = (IQBDateTimeType*)(uint)*(int*)p;
@@ -1049,7 +1053,7 @@ internal partial class Module1
         return pointer;
     }
 
-    internal unsafe static IQBDateType* cgh(
+    internal unsafe static IQBDateType* DerefQBDateType(
         jo* p)
     {
         var pointer = (IQBDateType*)(uint)*(int*)p;
@@ -1060,7 +1064,7 @@ internal partial class Module1
         return pointer;
     }
 
-    internal unsafe static IQBBoolType* cgj(
+    internal unsafe static IQBBoolType* DerefQBBoolType(
         jm* p)
     {
         var pointer = (IQBBoolType*)(uint)*(int*)p;
@@ -1072,7 +1076,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool cgk(
+    internal unsafe static bool QBBoolTypeNotNull(
         jm* p,
         int @null)
     {
@@ -1092,7 +1096,7 @@ internal partial class Module1
         return ((byte)isSet != 0);
     }
 
-    internal unsafe static IQBBaseRef* cgm(
+    internal unsafe static IQBBaseRef* DerefQBBaseRef(
         jn* p)
     {
         var pointer = (IQBBaseRef*)(uint)*(int*)p;
@@ -1104,7 +1108,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool cgn(
+    internal unsafe static bool QBBaseRefNotNull(
         jn* p,
         int @null)
     {
@@ -1124,7 +1128,7 @@ internal partial class Module1
         return ((byte)isSet != 0);
     }
 
-    internal unsafe static IBSTRList* cgp(
+    internal unsafe static IBSTRList* DerefBSTRList(
         kj* p)
     {
         var pointer = (IBSTRList*)(uint)*(int*)p;
@@ -1136,10 +1140,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Like cfc, this truth test takes no literal and so never raises.
+    /// Like MsgSetResponseToBool, this truth test takes no literal and so never raises.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool cgq(
+    internal unsafe static bool BSTRListToBool(
         kj* p)
     {
         int isSet;
@@ -1154,7 +1158,7 @@ internal partial class Module1
         return ((byte)isSet != 0);
     }
 
-    internal unsafe static IORRatePriceLevel* cgt(
+    internal unsafe static IORRatePriceLevel* DerefORRatePriceLevel(
         jr* p)
     {
         var pointer = (IORRatePriceLevel*)(uint)*(int*)p;
@@ -1165,7 +1169,7 @@ internal partial class Module1
         return pointer;
     }
 
-    internal unsafe static IQBPriceType* cgv(
+    internal unsafe static IQBPriceType* DerefQBPriceType(
         km* p)
     {
         var pointer = (IQBPriceType*)(uint)*(int*)p;
@@ -1177,7 +1181,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool cgw(
+    internal unsafe static bool QBPriceTypeNotNull(
         km* p,
         int @null)
     {
@@ -1197,7 +1201,7 @@ internal partial class Module1
         return ((byte)isSet != 0);
     }
 
-    internal unsafe static IQBPercentType* cgy(
+    internal unsafe static IQBPercentType* DerefQBPercentType(
         lc* p)
     {
         var pointer = (IQBPercentType*)(uint)*(int*)p;
@@ -1209,7 +1213,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool cgz(
+    internal unsafe static bool QBPercentTypeNotNull(
         lc* p,
         int @null)
     {
@@ -1229,7 +1233,7 @@ internal partial class Module1
         return ((byte)isSet != 0);
     }
 
-    internal unsafe static IQBAmountType* chb(
+    internal unsafe static IQBAmountType* DerefQBAmountType(
         kk* p)
     {
         var pointer = (IQBAmountType*)(uint)*(int*)p;
@@ -1241,7 +1245,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool chc(
+    internal unsafe static bool QBAmountTypeNotNull(
         kk* p,
         int @null)
     {
@@ -1261,7 +1265,7 @@ internal partial class Module1
         return ((byte)isSet != 0);
     }
 
-    internal unsafe static IORRate* che(
+    internal unsafe static IORRate* DerefORRate(
         jx* p)
     {
         var pointer = (IORRate*)(uint)*(int*)p;
@@ -1272,7 +1276,7 @@ internal partial class Module1
         return pointer;
     }
 
-    internal unsafe static ITxnLineDetailList* chh(
+    internal unsafe static ITxnLineDetailList* DerefTxnLineDetailList(
         ns* p)
     {
         var pointer = (ITxnLineDetailList*)(uint)*(int*)p;
@@ -1283,7 +1287,7 @@ internal partial class Module1
         return pointer;
     }
 
-    internal unsafe static ITxnLineDetail* chj(
+    internal unsafe static ITxnLineDetail* DerefTxnLineDetail(
         ko* p)
     {
         var pointer = (ITxnLineDetail*)(uint)*(int*)p;
@@ -1294,7 +1298,7 @@ internal partial class Module1
         return pointer;
     }
 
-    internal unsafe static ILinkedTxn* chm(
+    internal unsafe static ILinkedTxn* DerefLinkedTxn(
         nt* p)
     {
         var pointer = (ILinkedTxn*)(uint)*(int*)p;
@@ -1309,7 +1313,7 @@ internal partial class Module1
     /// Accessor for the preferences record. Every preference accessor below raises on null, so each
     /// optional section must be tested with its two-argument helper before it is read.
     /// </summary>
-    internal unsafe static IPreferencesRet* chp(
+    internal unsafe static IPreferencesRet* DerefPreferencesRet(
         pk* p)
     {
         var pointer = (IPreferencesRet*)(uint)*(int*)p;
@@ -1320,7 +1324,7 @@ internal partial class Module1
         return pointer;
     }
 
-    internal unsafe static IAccountingPreferences* chr(
+    internal unsafe static IAccountingPreferences* DerefAccountingPreferences(
         os* p)
     {
         var pointer = (IAccountingPreferences*)(uint)*(int*)p;
@@ -1331,7 +1335,7 @@ internal partial class Module1
         return pointer;
     }
 
-    internal unsafe static IFinanceChargePreferences* cht(
+    internal unsafe static IFinanceChargePreferences* DerefFinanceChargePreferences(
         ot* p)
     {
         var pointer = (IFinanceChargePreferences*)(uint)*(int*)p;
@@ -1347,7 +1351,7 @@ internal partial class Module1
     /// was not returned.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool chu(
+    internal unsafe static bool FinanceChargePreferencesNotNull(
         ot* p,
         int @null)
     {
@@ -1367,7 +1371,7 @@ internal partial class Module1
         return ((byte)isSet != 0);
     }
 
-    internal unsafe static IQBENCalculateChargesFromType* chw(
+    internal unsafe static IQBENCalculateChargesFromType* DerefQBENCalculateChargesFromType(
         nz* p)
     {
         var pointer = (IQBENCalculateChargesFromType*)(uint)*(int*)p;
@@ -1379,7 +1383,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool chx(
+    internal unsafe static bool QBENCalculateChargesFromTypeNotNull(
         nz* p,
         int @null)
     {
@@ -1399,7 +1403,7 @@ internal partial class Module1
         return ((byte)isSet != 0);
     }
 
-    internal unsafe static IJobsAndEstimatesPreferences* chz(
+    internal unsafe static IJobsAndEstimatesPreferences* DerefJobsAndEstimatesPreferences(
         ou* p)
     {
         var pointer = (IJobsAndEstimatesPreferences*)(uint)*(int*)p;
@@ -1411,7 +1415,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool cia(
+    internal unsafe static bool JobsAndEstimatesPreferencesNotNull(
         ou* p,
         int @null)
     {
@@ -1431,7 +1435,7 @@ internal partial class Module1
         return ((byte)isSet != 0);
     }
 
-    internal unsafe static IMultiCurrencyPreferences* cic(
+    internal unsafe static IMultiCurrencyPreferences* DerefMultiCurrencyPreferences(
         ov* p)
     {
         var pointer = (IMultiCurrencyPreferences*)(uint)*(int*)p;
@@ -1443,7 +1447,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool cid(
+    internal unsafe static bool MultiCurrencyPreferencesNotNull(
         ov* p,
         int @null)
     {
@@ -1463,7 +1467,7 @@ internal partial class Module1
         return ((byte)isSet != 0);
     }
 
-    internal unsafe static IPurchasesAndVendorsPreferences* cif(
+    internal unsafe static IPurchasesAndVendorsPreferences* DerefPurchasesAndVendorsPreferences(
         ow* p)
     {
         var pointer = (IPurchasesAndVendorsPreferences*)(uint)*(int*)p;
@@ -1475,7 +1479,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool cig(
+    internal unsafe static bool PurchasesAndVendorsPreferencesNotNull(
         ow* p,
         int @null)
     {

@@ -16,7 +16,7 @@ internal partial class Module1
             do
             {
                 current = (std.v*)((byte*)current - 28);
-                dop((std.v*)((byte*)current + offset), current);
+                AssignEntry((std.v*)((byte*)current + offset), current);
             }
             while (current != first);
         }
@@ -50,7 +50,7 @@ internal partial class Module1
                         uint narrow = (uint)(*(int*)((byte*)data + 4));
                         if (narrow != 0U)
                         {
-                            dht(narrow);
+                            DeleteArray(narrow);
                         }
                         delete((void*)data);
                     }
@@ -68,7 +68,7 @@ internal partial class Module1
         uint handle = (uint)(*(int*)text);
         if (handle != 0U)
         {
-            arf(handle);
+            ReleaseBstrData(handle);
             *(int*)text = 0;
         }
     }
@@ -86,7 +86,7 @@ internal partial class Module1
         {
             if (ptr != null)
             {
-                dhq(ptr, value);
+                BuildEntryCopy(ptr, value);
             }
             done = true;
         }
@@ -113,7 +113,7 @@ internal partial class Module1
             uint old = (uint)(*(int*)destination);
             if (old != 0U)
             {
-                arf(old);
+                ReleaseBstrData(old);
                 *(int*)destination = 0;
             }
             int value = *(int*)origin;
@@ -127,7 +127,7 @@ internal partial class Module1
 
     /// <summary>
     /// Copies the line field by field using the struct's byte offsets. Text fields are shared by
-    /// count, list references go through asl, and numbers and flags are copied as they are. If the
+    /// count, list references are assigned, and numbers and flags are copied as they are. If the
     /// layout changes, every offset here must change with it.
     /// </summary>
     internal static unsafe QB_EstimateLineitem* AssignEstimateLine(QB_EstimateLineitem* p, QB_EstimateLineitem* s)
@@ -139,21 +139,21 @@ internal partial class Module1
         CopyBstrField(target, source, 8);
         CopyBstrField(target, source, 12);
         CopyBstrField(target, source, 16);
-        asl((QB_ListRef*)(target + 20), (QB_ListRef*)(source + 20));
-        asl((QB_ListRef*)(target + 36), (QB_ListRef*)(source + 36));
+        AssignListRef((QB_ListRef*)(target + 20), (QB_ListRef*)(source + 20));
+        AssignListRef((QB_ListRef*)(target + 36), (QB_ListRef*)(source + 36));
         CopyBstrField(target, source, 52);
         *(double*)(target + 56) = *(double*)(source + 56);
         CopyBstrField(target, source, 64);
-        asl((QB_ListRef*)(target + 68), (QB_ListRef*)(source + 68));
+        AssignListRef((QB_ListRef*)(target + 68), (QB_ListRef*)(source + 68));
         *(double*)(target + 88) = *(double*)(source + 88);
         *(double*)(target + 96) = *(double*)(source + 96);
-        asl((QB_ListRef*)(target + 104), (QB_ListRef*)(source + 104));
+        AssignListRef((QB_ListRef*)(target + 104), (QB_ListRef*)(source + 104));
         *(double*)(target + 120) = *(double*)(source + 120);
-        asl((QB_ListRef*)(target + 128), (QB_ListRef*)(source + 128));
+        AssignListRef((QB_ListRef*)(target + 128), (QB_ListRef*)(source + 128));
         *(double*)(target + 144) = *(double*)(source + 144);
         *(double*)(target + 152) = *(double*)(source + 152);
-        asl((QB_ListRef*)(target + 160), (QB_ListRef*)(source + 160));
-        asl((QB_ListRef*)(target + 176), (QB_ListRef*)(source + 176));
+        AssignListRef((QB_ListRef*)(target + 160), (QB_ListRef*)(source + 160));
+        AssignListRef((QB_ListRef*)(target + 176), (QB_ListRef*)(source + 176));
         CopyBstrField(target, source, 192);
         CopyBstrField(target, source, 196);
         *(short*)(target + 200) = *(short*)(source + 200);
@@ -177,18 +177,18 @@ internal partial class Module1
         CopyBstrField(target, source, 8);
         CopyBstrField(target, source, 12);
         CopyBstrField(target, source, 16);
-        asl((QB_ListRef*)(target + 20), (QB_ListRef*)(source + 20));
-        asl((QB_ListRef*)(target + 36), (QB_ListRef*)(source + 36));
+        AssignListRef((QB_ListRef*)(target + 20), (QB_ListRef*)(source + 20));
+        AssignListRef((QB_ListRef*)(target + 36), (QB_ListRef*)(source + 36));
         CopyBstrField(target, source, 52);
         *(double*)(target + 56) = *(double*)(source + 56);
         CopyBstrField(target, source, 64);
-        asl((QB_ListRef*)(target + 68), (QB_ListRef*)(source + 68));
+        AssignListRef((QB_ListRef*)(target + 68), (QB_ListRef*)(source + 68));
         *(double*)(target + 88) = *(double*)(source + 88);
         *(double*)(target + 96) = *(double*)(source + 96);
-        asl((QB_ListRef*)(target + 104), (QB_ListRef*)(source + 104));
-        asl((QB_ListRef*)(target + 120), (QB_ListRef*)(source + 120));
+        AssignListRef((QB_ListRef*)(target + 104), (QB_ListRef*)(source + 104));
+        AssignListRef((QB_ListRef*)(target + 120), (QB_ListRef*)(source + 120));
         *(double*)(target + 136) = *(double*)(source + 136);
-        asl((QB_ListRef*)(target + 144), (QB_ListRef*)(source + 144));
+        AssignListRef((QB_ListRef*)(target + 144), (QB_ListRef*)(source + 144));
         *(double*)(target + 160) = *(double*)(source + 160);
         *(short*)(target + 168) = *(short*)(source + 168);
         CopyBstrField(target, source, 172);
@@ -209,7 +209,7 @@ internal partial class Module1
         uint handle = (uint)(*(int*)text);
         if (handle != 0U)
         {
-            arf(handle);
+            ReleaseBstrData(handle);
             *(int*)text = 0;
         }
     }
@@ -228,7 +228,7 @@ internal partial class Module1
             int newCount = (rightLast - rightFirst) / 24;
             if (newCount == 0)
             {
-                azj(p);
+                ClearLinkVector(p);
             }
             else
             {
@@ -266,7 +266,7 @@ internal partial class Module1
                         int source = *(int*)((byte*)right + 12);
                         LinkTxnLineDetail* middle = (LinkTxnLineDetail*)(oldCount * 24 + source);
                         CopyLinkRange((LinkTxnLineDetail*)source, middle, (LinkTxnLineDetail*)myFirst);
-                        *(int*)((byte*)p + 16) = (int)azm(p, middle, (LinkTxnLineDetail*)(*(int*)((byte*)right + 16)), (LinkTxnLineDetail*)(*(int*)((byte*)p + 16)));
+                        *(int*)((byte*)p + 16) = (int)BuildLinkCopies(p, middle, (LinkTxnLineDetail*)(*(int*)((byte*)right + 16)), (LinkTxnLineDetail*)(*(int*)((byte*)p + 16)));
                     }
                     else
                     {
@@ -274,13 +274,13 @@ internal partial class Module1
                         // requested. The new count is then read again from right.
                         if (myFirst != 0)
                         {
-                            aww(p, myFirst, myLast);
+                            DestroyLinkElements(p, myFirst, myLast);
                             delete((void*)(*(int*)((byte*)p + 12)));
                         }
                         uint count = (uint)((*(int*)((byte*)right + 16) - *(int*)((byte*)right + 12)) / 24);
-                        if (avw(p, count))
+                        if (AllocateLinkVector(p, count))
                         {
-                            *(int*)((byte*)p + 16) = (int)azm(p, (LinkTxnLineDetail*)(*(int*)((byte*)right + 12)), (LinkTxnLineDetail*)(*(int*)((byte*)right + 16)), (LinkTxnLineDetail*)(*(int*)((byte*)p + 12)));
+                            *(int*)((byte*)p + 16) = (int)BuildLinkCopies(p, (LinkTxnLineDetail*)(*(int*)((byte*)right + 12)), (LinkTxnLineDetail*)(*(int*)((byte*)right + 16)), (LinkTxnLineDetail*)(*(int*)((byte*)p + 12)));
                         }
                     }
                 }
@@ -298,7 +298,7 @@ internal partial class Module1
         {
             if (ptr != null)
             {
-                azn(ptr, value);
+                BuildTxnLinkCopy(ptr, value);
             }
             done = true;
         }
@@ -320,7 +320,7 @@ internal partial class Module1
         {
             if (ptr != null)
             {
-                ass(ptr, value);
+                BuildEstimateLineCopy(ptr, value);
             }
             done = true;
         }
@@ -342,7 +342,7 @@ internal partial class Module1
         {
             if (ptr != null)
             {
-                asx(ptr, value);
+                BuildPurchaseOrderLineCopy(ptr, value);
             }
             done = true;
         }
@@ -364,7 +364,7 @@ internal partial class Module1
         {
             if (ptr != null)
             {
-                atc(ptr, value);
+                BuildSalesOrderLineCopy(ptr, value);
             }
             done = true;
         }
@@ -497,12 +497,12 @@ internal partial class Module1
 
     internal static unsafe int ShowMessageBox(CWnd* p, sbyte* lpszText, sbyte* lpszCaption, uint nType)
     {
-        return dov(p, lpszText, lpszCaption, nType);
+        return MessageBox(p, lpszText, lpszCaption, nType);
     }
 
     internal static unsafe int InitDialog(CDialog* p, uint nIDTemplate, CWnd* pParentWnd)
     {
-        return bak(p, (ushort)nIDTemplate, pParentWnd);
+        return ConstructDialog(p, (ushort)nIDTemplate, pParentWnd);
     }
 
     /// <summary>
@@ -521,7 +521,7 @@ internal partial class Module1
                 _bstr_t.Data_t* data = (_bstr_t.Data_t*)handle;
                 if (*(int*)((byte*)data + 4) == 0)
                 {
-                    *(int*)((byte*)data + 4) = (int)dqf(*(int*)data);
+                    *(int*)((byte*)data + 4) = (int)ConvertBSTRToString(*(int*)data);
                 }
                 current = (sbyte*)(*(int*)((byte*)data + 4));
             }
@@ -537,7 +537,7 @@ internal partial class Module1
         uint old = (uint)(*(int*)p);
         if (old != 0U)
         {
-            arf(old);
+            ReleaseBstrData(old);
             *(int*)p = 0;
         }
         // The new 12-byte block holds the wide string at 0, the narrow buffer at 4 (0 means not
@@ -551,7 +551,7 @@ internal partial class Module1
             {
                 *(int*)((byte*)created + 4) = 0;
                 *(int*)((byte*)created + 8) = 1;
-                *(int*)created = (int)dqg(text);
+                *(int*)created = (int)ConvertStringToBSTR(text);
                 result = created;
             }
             else
@@ -581,7 +581,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool BstrEquals(_bstr_t* p, _bstr_t* str)
     {
-        return bao(p, str) == 0;
+        return CompareBstr(p, str) == 0;
     }
 
     /// <summary>
@@ -642,7 +642,7 @@ internal partial class Module1
         uint handle = (uint)(*(int*)p);
         if (handle != 0U)
         {
-            arf(handle);
+            ReleaseBstrData(handle);
             *(int*)p = 0;
         }
     }
@@ -652,21 +652,21 @@ internal partial class Module1
         uint handle = (uint)(*(int*)p);
         if (handle != 0U)
         {
-            arf(handle);
+            ReleaseBstrData(handle);
             *(int*)p = 0;
         }
     }
 
     internal static unsafe CRuntimeClass* GetRuntimeClass()
     {
-        return dql();
+        return GetThisClass();
     }
 
     /// <summary>
     /// Releases one hold on a text block. The last holder frees the wide string, the narrow copy
     /// and the block.
     /// </summary>
-    internal static unsafe void arf(uint handle)
+    internal static unsafe void ReleaseBstrData(uint handle)
     {
         _bstr_t.Data_t* data = (_bstr_t.Data_t*)handle;
         if (InterlockedDecrement((int*)((byte*)data + 8)) == 0)
@@ -679,7 +679,7 @@ internal partial class Module1
             uint narrow = (uint)(*(int*)((byte*)data + 4));
             if (narrow != 0U)
             {
-                dht(narrow);
+                DeleteArray(narrow);
             }
             delete((void*)data);
         }
@@ -689,7 +689,7 @@ internal partial class Module1
     /// The same block is equal, and a null block counts as empty text. Otherwise CompareBstrData
     /// decides.
     /// </summary>
-    internal static unsafe int bao(_bstr_t* p, _bstr_t* str)
+    internal static unsafe int CompareBstr(_bstr_t* p, _bstr_t* str)
     {
         _bstr_t.Data_t* left = (_bstr_t.Data_t*)(uint)(*(int*)p);
         _bstr_t.Data_t* right = (_bstr_t.Data_t*)(uint)(*(int*)str);
@@ -727,13 +727,13 @@ internal partial class Module1
             uint handle = (uint)(*(int*)(target + offset));
             if (handle != 0U)
             {
-                arf(handle);
+                ReleaseBstrData(handle);
                 *(int*)(target + offset) = 0;
             }
         }
     }
 
-    internal static unsafe QB_ListRef* asl(QB_ListRef* p, QB_ListRef* s)
+    internal static unsafe QB_ListRef* AssignListRef(QB_ListRef* p, QB_ListRef* s)
     {
         CopyBstrFields((byte*)p, (byte*)s, 0, 4);
         *(int*)((byte*)p + 8) = *(int*)((byte*)s + 8);
@@ -741,15 +741,15 @@ internal partial class Module1
         return p;
     }
 
-    internal static unsafe std.v* dop(std.v* p, std.v* s)
+    internal static unsafe std.v* AssignEntry(std.v* p, std.v* s)
     {
         NativeMemory.Copy(s, p, 28);
         return p;
     }
 
-    internal static unsafe std.v* dhq(std.v* p, std.v* s)
+    internal static unsafe std.v* BuildEntryCopy(std.v* p, std.v* s)
     {
-        return dop(p, s);
+        return AssignEntry(p, s);
     }
 
     /// <summary>
@@ -761,15 +761,15 @@ internal partial class Module1
         byte* target = (byte*)p;
         byte* source = (byte*)s;
         CopyBstrFields(target, source, 0, 4, 8, 12, 16);
-        asl((QB_ListRef*)(target + 20), (QB_ListRef*)(source + 20));
-        asl((QB_ListRef*)(target + 36), (QB_ListRef*)(source + 36));
+        AssignListRef((QB_ListRef*)(target + 20), (QB_ListRef*)(source + 20));
+        AssignListRef((QB_ListRef*)(target + 36), (QB_ListRef*)(source + 36));
         CopyBstrField(target, source, 52);
         *(double*)(target + 56) = *(double*)(source + 56);
         CopyBstrField(target, source, 64);
-        asl((QB_ListRef*)(target + 68), (QB_ListRef*)(source + 68));
+        AssignListRef((QB_ListRef*)(target + 68), (QB_ListRef*)(source + 68));
         *(double*)(target + 88) = *(double*)(source + 88);
         *(double*)(target + 96) = *(double*)(source + 96);
-        asl((QB_ListRef*)(target + 104), (QB_ListRef*)(source + 104));
+        AssignListRef((QB_ListRef*)(target + 104), (QB_ListRef*)(source + 104));
         NativeMemory.Copy(source + 120, target + 120, 120);
         return p;
     }
@@ -787,25 +787,25 @@ internal partial class Module1
 
     // The copy builders start from zeroed storage and assign over it, so the copy shares the
     // source's text and releases nothing.
-    internal static unsafe QB_EstimateLineitem* ass(QB_EstimateLineitem* p, QB_EstimateLineitem* s)
+    internal static unsafe QB_EstimateLineitem* BuildEstimateLineCopy(QB_EstimateLineitem* p, QB_EstimateLineitem* s)
     {
         NativeMemory.Clear(p, 224);
         return AssignEstimateLine(p, s);
     }
 
-    internal static unsafe QB_PurchaseOrderLineitem* asx(QB_PurchaseOrderLineitem* p, QB_PurchaseOrderLineitem* s)
+    internal static unsafe QB_PurchaseOrderLineitem* BuildPurchaseOrderLineCopy(QB_PurchaseOrderLineitem* p, QB_PurchaseOrderLineitem* s)
     {
         NativeMemory.Clear(p, 240);
         return AssignPurchaseOrderLine(p, s);
     }
 
-    internal static unsafe QB_SalesOrderLineitem* atc(QB_SalesOrderLineitem* p, QB_SalesOrderLineitem* s)
+    internal static unsafe QB_SalesOrderLineitem* BuildSalesOrderLineCopy(QB_SalesOrderLineitem* p, QB_SalesOrderLineitem* s)
     {
         NativeMemory.Clear(p, 216);
         return AssignSalesOrderLine(p, s);
     }
 
-    internal static unsafe QB_TxnLink* azn(QB_TxnLink* p, QB_TxnLink* s)
+    internal static unsafe QB_TxnLink* BuildTxnLinkCopy(QB_TxnLink* p, QB_TxnLink* s)
     {
         NativeMemory.Clear(p, 144);
         return AssignTxnLink(p, s);
@@ -818,27 +818,27 @@ internal partial class Module1
     }
 
     // The destroyers release what a record holds and free no storage of the record's own.
-    internal static unsafe void aui(QB_EstimateLineitem* p)
+    internal static unsafe void DestroyEstimateLine(QB_EstimateLineitem* p)
     {
         ReleaseBstrFields((byte*)p, 0, 4, 8, 12, 16, 20, 24, 36, 40, 52, 64, 68, 72, 104, 108, 128, 132, 160, 164, 176, 180, 192, 196, 208);
     }
 
-    internal static unsafe void auj(QB_PurchaseOrderLineitem* p)
+    internal static unsafe void DestroyPurchaseOrderLine(QB_PurchaseOrderLineitem* p)
     {
         ReleaseBstrFields((byte*)p, 0, 4, 8, 12, 16, 20, 24, 36, 40, 52, 64, 68, 72, 104, 108);
     }
 
-    internal static unsafe void auk(QB_SalesOrderLineitem* p)
+    internal static unsafe void DestroySalesOrderLine(QB_SalesOrderLineitem* p)
     {
         ReleaseBstrFields((byte*)p, 0, 4, 8, 12, 16, 20, 24, 36, 40, 52, 64, 68, 72, 104, 108, 120, 124, 144, 148, 172, 176, 188, 208, 212);
     }
 
-    internal static unsafe void azc(QB_TxnLink* p)
+    internal static unsafe void DestroyTxnLink(QB_TxnLink* p)
     {
         ReleaseBstrFields((byte*)p, 0, 4, 8, 12, 16);
         byte* lines = (byte*)p + 20;
         int first = *(int*)(lines + 12);
-        aww((std.dj*)lines, first, *(int*)(lines + 16));
+        DestroyLinkElements((std.dj*)lines, first, *(int*)(lines + 16));
         delete((void*)first);
         *(int*)(lines + 12) = 0;
         *(int*)(lines + 16) = 0;
@@ -852,24 +852,24 @@ internal partial class Module1
     private static unsafe void AssignHeader(byte* target, byte* source, int size)
     {
         CopyBstrFields(target, source, 0, 4, 8, 12, 16);
-        bde((QB_Address*)(target + 20), (QB_Address*)(source + 20));
-        bde((QB_Address*)(target + 60), (QB_Address*)(source + 60));
+        AssignAddress((QB_Address*)(target + 20), (QB_Address*)(source + 20));
+        AssignAddress((QB_Address*)(target + 60), (QB_Address*)(source + 60));
         NativeMemory.Copy(source + 100, target + 100, (nuint)(size - 100));
     }
 
-    internal static unsafe QB_SalesOrderHeader* bdg(QB_SalesOrderHeader* p, QB_SalesOrderHeader* s)
+    internal static unsafe QB_SalesOrderHeader* AssignSalesOrderHeader(QB_SalesOrderHeader* p, QB_SalesOrderHeader* s)
     {
         AssignHeader((byte*)p, (byte*)s, 424);
         return p;
     }
 
-    internal static unsafe QB_PurchaseOrderHeader* bdi(QB_PurchaseOrderHeader* p, QB_PurchaseOrderHeader* s)
+    internal static unsafe QB_PurchaseOrderHeader* AssignPurchaseOrderHeader(QB_PurchaseOrderHeader* p, QB_PurchaseOrderHeader* s)
     {
         AssignHeader((byte*)p, (byte*)s, 392);
         return p;
     }
 
-    internal static unsafe QB_EstimateHeader* bdm(QB_EstimateHeader* p, QB_EstimateHeader* s)
+    internal static unsafe QB_EstimateHeader* AssignEstimateHeader(QB_EstimateHeader* p, QB_EstimateHeader* s)
     {
         AssignHeader((byte*)p, (byte*)s, 392);
         return p;
@@ -887,33 +887,33 @@ internal partial class Module1
         *(int*)(vector + 16) = *(int*)(vector + 12);
     }
 
-    internal static unsafe void auu(std.dk* p)
+    internal static unsafe void ClearTxnLinkVector(std.dk* p)
     {
-        EmptyVector<QB_TxnLink>((byte*)p, 0x90, &azc);
+        EmptyVector<QB_TxnLink>((byte*)p, 0x90, &DestroyTxnLink);
     }
 
-    internal static unsafe void aux(std.dl* p)
+    internal static unsafe void ClearEstimateLineVector(std.dl* p)
     {
-        EmptyVector<QB_EstimateLineitem>((byte*)p, 0xe0, &aui);
+        EmptyVector<QB_EstimateLineitem>((byte*)p, 0xe0, &DestroyEstimateLine);
     }
 
-    internal static unsafe void ava(std.dm* p)
+    internal static unsafe void ClearPurchaseOrderLineVector(std.dm* p)
     {
-        EmptyVector<QB_PurchaseOrderLineitem>((byte*)p, 0xf0, &auj);
+        EmptyVector<QB_PurchaseOrderLineitem>((byte*)p, 0xf0, &DestroyPurchaseOrderLine);
     }
 
-    internal static unsafe void avd(std.dn* p)
+    internal static unsafe void ClearSalesOrderLineVector(std.dn* p)
     {
-        EmptyVector<QB_SalesOrderLineitem>((byte*)p, 0xd8, &auk);
+        EmptyVector<QB_SalesOrderLineitem>((byte*)p, 0xd8, &DestroySalesOrderLine);
     }
 
-    internal static unsafe void azj(std.dj* p)
+    internal static unsafe void ClearLinkVector(std.dj* p)
     {
-        aww(p, *(int*)((byte*)p + 12), *(int*)((byte*)p + 16));
+        DestroyLinkElements(p, *(int*)((byte*)p + 12), *(int*)((byte*)p + 16));
         *(int*)((byte*)p + 16) = *(int*)((byte*)p + 12);
     }
 
-    internal static unsafe void aww(std.dj* p, int first, int last)
+    internal static unsafe void DestroyLinkElements(std.dj* p, int first, int last)
     {
         DestroyLinkRange((LinkTxnLineDetail*)first, (LinkTxnLineDetail*)last, (std.ek*)((byte*)p + 8), default(std._Nonscalar_ptr_iterator_tag));
     }
@@ -935,27 +935,27 @@ internal partial class Module1
         return true;
     }
 
-    internal static unsafe bool awb(std.dk* p, uint count)
+    internal static unsafe bool AllocateTxnLinkVector(std.dk* p, uint count)
     {
         return AllocateVector((byte*)p, count, 0x90);
     }
 
-    internal static unsafe bool awg(std.dl* p, uint count)
+    internal static unsafe bool AllocateEstimateLineVector(std.dl* p, uint count)
     {
         return AllocateVector((byte*)p, count, 0xe0);
     }
 
-    internal static unsafe bool awl(std.dm* p, uint count)
+    internal static unsafe bool AllocatePurchaseOrderLineVector(std.dm* p, uint count)
     {
         return AllocateVector((byte*)p, count, 0xf0);
     }
 
-    internal static unsafe bool awq(std.dn* p, uint count)
+    internal static unsafe bool AllocateSalesOrderLineVector(std.dn* p, uint count)
     {
         return AllocateVector((byte*)p, count, 0xd8);
     }
 
-    internal static unsafe bool avw(std.dj* p, uint count)
+    internal static unsafe bool AllocateLinkVector(std.dj* p, uint count)
     {
         return AllocateVector((byte*)p, count, 24);
     }
@@ -973,27 +973,27 @@ internal partial class Module1
         return dest;
     }
 
-    internal static unsafe QB_TxnLink* dag(std.dk* p, QB_TxnLink* first, QB_TxnLink* last, QB_TxnLink* dest)
+    internal static unsafe QB_TxnLink* BuildTxnLinkCopies(std.dk* p, QB_TxnLink* first, QB_TxnLink* last, QB_TxnLink* dest)
     {
         return BuildCopies<QB_TxnLink, std.em>((byte*)p, first, last, dest, 0x90, &ConstructTxnLink);
     }
 
-    internal static unsafe QB_EstimateLineitem* dah(std.dl* p, QB_EstimateLineitem* first, QB_EstimateLineitem* last, QB_EstimateLineitem* dest)
+    internal static unsafe QB_EstimateLineitem* BuildEstimateLineCopies(std.dl* p, QB_EstimateLineitem* first, QB_EstimateLineitem* last, QB_EstimateLineitem* dest)
     {
         return BuildCopies<QB_EstimateLineitem, std.eo>((byte*)p, first, last, dest, 0xe0, &ConstructEstimateLine);
     }
 
-    internal static unsafe QB_PurchaseOrderLineitem* dai(std.dm* p, QB_PurchaseOrderLineitem* first, QB_PurchaseOrderLineitem* last, QB_PurchaseOrderLineitem* dest)
+    internal static unsafe QB_PurchaseOrderLineitem* BuildPurchaseOrderLineCopies(std.dm* p, QB_PurchaseOrderLineitem* first, QB_PurchaseOrderLineitem* last, QB_PurchaseOrderLineitem* dest)
     {
         return BuildCopies<QB_PurchaseOrderLineitem, std.eq>((byte*)p, first, last, dest, 0xf0, &ConstructPurchaseOrderLine);
     }
 
-    internal static unsafe QB_SalesOrderLineitem* daj(std.dn* p, QB_SalesOrderLineitem* first, QB_SalesOrderLineitem* last, QB_SalesOrderLineitem* dest)
+    internal static unsafe QB_SalesOrderLineitem* BuildSalesOrderLineCopies(std.dn* p, QB_SalesOrderLineitem* first, QB_SalesOrderLineitem* last, QB_SalesOrderLineitem* dest)
     {
         return BuildCopies<QB_SalesOrderLineitem, std.es>((byte*)p, first, last, dest, 0xd8, &ConstructSalesOrderLine);
     }
 
-    internal static unsafe LinkTxnLineDetail* azm(std.dj* p, LinkTxnLineDetail* first, LinkTxnLineDetail* last, LinkTxnLineDetail* dest)
+    internal static unsafe LinkTxnLineDetail* BuildLinkCopies(std.dj* p, LinkTxnLineDetail* first, LinkTxnLineDetail* last, LinkTxnLineDetail* dest)
     {
         return BuildCopies<LinkTxnLineDetail, std.ek>((byte*)p, first, last, dest, 24, &ConstructLinkTxnLine);
     }
@@ -1011,22 +1011,22 @@ internal partial class Module1
         return dest;
     }
 
-    internal static unsafe QB_TxnLink* ayg(QB_TxnLink* first, QB_TxnLink* last, QB_TxnLink* dest)
+    internal static unsafe QB_TxnLink* CopyTxnLinkRange(QB_TxnLink* first, QB_TxnLink* last, QB_TxnLink* dest)
     {
         return AssignRange(first, last, dest, 0x90, &AssignTxnLink);
     }
 
-    internal static unsafe QB_EstimateLineitem* ayh(QB_EstimateLineitem* first, QB_EstimateLineitem* last, QB_EstimateLineitem* dest)
+    internal static unsafe QB_EstimateLineitem* CopyEstimateLineRange(QB_EstimateLineitem* first, QB_EstimateLineitem* last, QB_EstimateLineitem* dest)
     {
         return AssignRange(first, last, dest, 0xe0, &AssignEstimateLine);
     }
 
-    internal static unsafe QB_PurchaseOrderLineitem* ayi(QB_PurchaseOrderLineitem* first, QB_PurchaseOrderLineitem* last, QB_PurchaseOrderLineitem* dest)
+    internal static unsafe QB_PurchaseOrderLineitem* CopyPurchaseOrderLineRange(QB_PurchaseOrderLineitem* first, QB_PurchaseOrderLineitem* last, QB_PurchaseOrderLineitem* dest)
     {
         return AssignRange(first, last, dest, 0xf0, &AssignPurchaseOrderLine);
     }
 
-    internal static unsafe QB_SalesOrderLineitem* ayj(QB_SalesOrderLineitem* first, QB_SalesOrderLineitem* last, QB_SalesOrderLineitem* dest)
+    internal static unsafe QB_SalesOrderLineitem* CopySalesOrderLineRange(QB_SalesOrderLineitem* first, QB_SalesOrderLineitem* last, QB_SalesOrderLineitem* dest)
     {
         return AssignRange(first, last, dest, 0xd8, &AssignSalesOrderLine);
     }

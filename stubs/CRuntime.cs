@@ -89,7 +89,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void dht(uint text)
+    internal static unsafe void DeleteArray(uint text)
     {
         FreeBlock((void*)text);
     }

@@ -10,7 +10,7 @@ internal partial class Module1
     /// A BSTR: its byte length in the word before the first character, then UTF-16 text and a
     /// closing zero.
     /// </summary>
-    internal static unsafe char* dqg(sbyte* text)
+    internal static unsafe char* ConvertStringToBSTR(sbyte* text)
     {
         if (text == null)
         {
@@ -24,7 +24,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe sbyte* dqf(int bstr)
+    internal static unsafe sbyte* ConvertBSTRToString(int bstr)
     {
         if (bstr == 0)
         {

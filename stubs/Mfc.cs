@@ -16,7 +16,7 @@ internal partial class Module1
         new[] { 2, 10, 11 },
     };
 
-    internal static unsafe int dov(CWnd* window, sbyte* text, sbyte* caption, uint type)
+    internal static unsafe int MessageBox(CWnd* window, sbyte* text, sbyte* caption, uint type)
     {
         Console.WriteLine("[" + Marshal.PtrToStringAnsi((nint)caption) + "] " + Marshal.PtrToStringAnsi((nint)text));
         int[] buttons = messageBoxButtons[type & 0xF];
@@ -29,7 +29,7 @@ internal partial class Module1
     /// The window handle at +32 stays 0 until the dialog is created; the template id is kept at
     /// +64 and the parent at +68.
     /// </summary>
-    internal static unsafe int bak(CDialog* p, ushort id, CWnd* parent)
+    internal static unsafe int ConstructDialog(CDialog* p, ushort id, CWnd* parent)
     {
         *(int*)((byte*)p + 32) = 0;
         *(int*)((byte*)p + 64) = id;
@@ -40,7 +40,7 @@ internal partial class Module1
     /// <summary>
     /// The narrow class name at +0 and the object size at +4.
     /// </summary>
-    internal static unsafe CRuntimeClass* dql()
+    internal static unsafe CRuntimeClass* GetThisClass()
     {
         if (dialogClass == null)
         {

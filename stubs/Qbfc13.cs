@@ -8,7 +8,7 @@ internal partial class Module1
     private static unsafe _GUID* sessionManagerClassId;
 
     /// <summary>
-    /// The class id of the session manager, for callers to pass to ced.
+    /// The class id of the session manager, for callers to pass to CreateSessionManager.
     /// </summary>
     internal static unsafe _GUID* SessionManagerClassId
     {
@@ -23,7 +23,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe int cvj(pf* p, _GUID* clsid, IUnknown* outer, uint context)
+    internal static unsafe int CreateInstance(pf* p, _GUID* clsid, IUnknown* outer, uint context)
     {
         if (!new Span<byte>(clsid, 16).SequenceEqual(new Span<byte>(SessionManagerClassId, 16)))
         {

@@ -29,10 +29,10 @@ public unsafe class ComPointerTests
     {
         int* word = Word(0x1000);
         Assert.Equal(0x1000, (int)Module1.DerefReportsPreferences((ox*)word));
-        Assert.Equal(0x1000, (int)Module1.cej((jk*)word));
+        Assert.Equal(0x1000, (int)Module1.DerefMsgSetRequest((jk*)word));
         *word = 0;
         Raises(E_POINTER, () => Module1.DerefReportsPreferences((ox*)word));
-        Raises(E_POINTER, () => Module1.cfb((gt*)word));
+        Raises(E_POINTER, () => Module1.DerefMsgSetResponse((gt*)word));
     }
 
     // Every smart pointer is one word, named by a type of two lower-case letters.
@@ -107,9 +107,9 @@ public unsafe class ComPointerTests
     public void AvjClearsThePointerBeforeItRefusesANonzeroLiteral()
     {
         int* word = Word(0x4000);
-        Assert.Equal(0, *(int*)Module1.avj((gt*)word, 0));
+        Assert.Equal(0, *(int*)Module1.InitMsgSetResponse((gt*)word, 0));
         *word = 0x4000;
-        Raises(E_POINTER, () => Module1.avj((gt*)word, 1));
+        Raises(E_POINTER, () => Module1.InitMsgSetResponse((gt*)word, 1));
         Assert.Equal(0, *word);
     }
 
@@ -118,9 +118,9 @@ public unsafe class ComPointerTests
     public void CedCreatesTheSessionManagerThatCegReaches()
     {
         int* word = Word(0);
-        Module1.ced((pf*)word, Module1.SessionManagerClassId, null, 1U);
+        Module1.CreateSessionManager((pf*)word, Module1.SessionManagerClassId, null, 1U);
         Assert.NotEqual(0, *word);
-        Assert.Equal(*word, (int)Module1.ceg((pf*)word));
+        Assert.Equal(*word, (int)Module1.DerefQBSessionManager((pf*)word));
     }
 
     [Fact]
@@ -128,12 +128,12 @@ public unsafe class ComPointerTests
     {
         _GUID* other = (_GUID*)Native.Block(16U);
         int* word = Word(0x5000);
-        Raises(unchecked((int)0x80040154), () => Module1.ced((pf*)word, other, null, 1U));
+        Raises(unchecked((int)0x80040154), () => Module1.CreateSessionManager((pf*)word, other, null, 1U));
         Assert.Equal(0, *word);
         IUnknown* outer = (IUnknown*)Word(0x6000);
-        Raises(unchecked((int)0x80040110), () => Module1.ced((pf*)word, Module1.SessionManagerClassId, outer, 1U));
+        Raises(unchecked((int)0x80040110), () => Module1.CreateSessionManager((pf*)word, Module1.SessionManagerClassId, outer, 1U));
         Assert.Equal(0, *word);
-        Raises(E_POINTER, () => Module1.ceg((pf*)word));
+        Raises(E_POINTER, () => Module1.DerefQBSessionManager((pf*)word));
     }
 
     // Job 11

@@ -27,7 +27,7 @@ public unsafe class TextTests
         Assert.Equal("second", Text(text, 0));
 
         int data = *(int*)text;
-        *(int*)(data + 4) = (int)Module1.dqf(*(int*)data);
+        *(int*)(data + 4) = (int)Module1.ConvertBSTRToString(*(int*)data);
         Module1.AssignBstr((_bstr_t*)text, (sbyte*)*(int*)(data + 4));
         Assert.Equal(data, *(int*)text);
         Assert.Equal(1, Holders(text, 0));
@@ -93,7 +93,7 @@ public unsafe class TextTests
             SetText(target, offset, "old " + offset);
         }
         int live = Module1.LiveBlocks;
-        Module1.bde((QB_Address*)target, (QB_Address*)source);
+        Module1.AssignAddress((QB_Address*)target, (QB_Address*)source);
         Assert.Equal(live - 20, Module1.LiveBlocks);
         for (int offset = 0; offset < 40; offset += 4)
         {
@@ -101,7 +101,7 @@ public unsafe class TextTests
             Assert.Equal(2, Holders(source, offset));
         }
 
-        Module1.bde((QB_Address*)target, (QB_Address*)target);
+        Module1.AssignAddress((QB_Address*)target, (QB_Address*)target);
         Assert.Equal("source 36", Text(target, 36));
         Assert.Equal(2, Holders(target, 36));
     }

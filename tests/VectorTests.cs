@@ -12,10 +12,10 @@ public unsafe class VectorTests
 
     private static readonly Dictionary<string, Kind> kinds = new Dictionary<string, Kind>
     {
-        ["links"] = new Kind(0x90, 0, 48, (t, s) => Module1.cdp((std.dk*)t, (std.dk*)s)),
-        ["estimate lines"] = new Kind(0xe0, 0, 120, (t, s) => Module1.cdr((std.dl*)t, (std.dl*)s)),
-        ["purchase-order lines"] = new Kind(0xf0, 0, 128, (t, s) => Module1.cdt((std.dm*)t, (std.dm*)s)),
-        ["sales-order lines"] = new Kind(0xd8, 0, 136, (t, s) => Module1.cdv((std.dn*)t, (std.dn*)s)),
+        ["links"] = new Kind(0x90, 0, 48, (t, s) => Module1.AssignTxnLinkVector((std.dk*)t, (std.dk*)s)),
+        ["estimate lines"] = new Kind(0xe0, 0, 120, (t, s) => Module1.AssignEstimateLineVector((std.dl*)t, (std.dl*)s)),
+        ["purchase-order lines"] = new Kind(0xf0, 0, 128, (t, s) => Module1.AssignPurchaseOrderLineVector((std.dm*)t, (std.dm*)s)),
+        ["sales-order lines"] = new Kind(0xd8, 0, 136, (t, s) => Module1.AssignSalesOrderLineVector((std.dn*)t, (std.dn*)s)),
         ["link details"] = new Kind(24, 8, 16, (t, s) => Module1.AssignLinkVector((std.dj*)t, (std.dj*)s)),
     };
 
@@ -109,9 +109,9 @@ public unsafe class VectorTests
         int live = Module1.LiveBlocks;
         switch (name)
         {
-            case "sales order": Module1.bdf((QB_SalesOrder*)copy, (QB_SalesOrder*)source); break;
-            case "purchase order": Module1.bdh((QB_PurchaseOrder*)copy, (QB_PurchaseOrder*)source); break;
-            default: Module1.bdl((QB_Estimate*)copy, (QB_Estimate*)source); break;
+            case "sales order": Module1.AssignSalesOrder((QB_SalesOrder*)copy, (QB_SalesOrder*)source); break;
+            case "purchase order": Module1.AssignPurchaseOrder((QB_PurchaseOrder*)copy, (QB_PurchaseOrder*)source); break;
+            default: Module1.AssignEstimate((QB_Estimate*)copy, (QB_Estimate*)source); break;
         }
 
         Assert.Equal(live + 3, Module1.LiveBlocks);
@@ -132,11 +132,11 @@ public unsafe class VectorTests
         }
         switch (name)
         {
-            case "sales order": Module1.avd((std.dn*)(copy + lines)); break;
-            case "purchase order": Module1.ava((std.dm*)(copy + lines)); break;
-            default: Module1.aux((std.dl*)(copy + lines)); break;
+            case "sales order": Module1.ClearSalesOrderLineVector((std.dn*)(copy + lines)); break;
+            case "purchase order": Module1.ClearPurchaseOrderLineVector((std.dm*)(copy + lines)); break;
+            default: Module1.ClearEstimateLineVector((std.dl*)(copy + lines)); break;
         }
-        Module1.auu((std.dk*)(copy + links));
+        Module1.ClearTxnLinkVector((std.dk*)(copy + links));
         Module1.delete((void*)*(int*)(copy + lines + 12));
         Module1.delete((void*)*(int*)(copy + links + 12));
         Assert.Equal(live, Module1.LiveBlocks);
@@ -152,10 +152,10 @@ public unsafe class VectorTests
         byte* iterators = Block(48U);
         Module1.GetBeginIterator((std.dj*)vector, (std.cx*)iterators);
         Module1.GetEndIterator((std.dj*)vector, (std.cx*)(iterators + 8));
-        Module1.cdz((std.dp*)vector, (std.hp*)(iterators + 16));
-        Module1.cea((std.dp*)vector, (std.hp*)(iterators + 24));
-        Module1.ces((std.kc*)vector, (std.im*)(iterators + 32));
-        Module1.cet((std.kc*)vector, (std.im*)(iterators + 40));
+        Module1.GetBeginIterator((std.dp*)vector, (std.hp*)(iterators + 16));
+        Module1.GetEndIterator((std.dp*)vector, (std.hp*)(iterators + 24));
+        Module1.GetBeginIterator((std.kc*)vector, (std.im*)(iterators + 32));
+        Module1.GetEndIterator((std.kc*)vector, (std.im*)(iterators + 40));
         for (int begin = 0; begin < 48; begin += 16)
         {
             Assert.Equal(0x1234, *(int*)(iterators + begin));
@@ -163,8 +163,8 @@ public unsafe class VectorTests
             Assert.Equal(0x1234, *(int*)(iterators + begin + 8));
             Assert.Equal(*(int*)(vector + 16), *(int*)(iterators + begin + 12));
         }
-        Assert.True(Module1.cew((std.jh*)iterators, (std.jh*)(iterators + 8)));
-        Assert.False(Module1.cew((std.jh*)iterators, (std.jh*)(iterators + 16)));
+        Assert.True(Module1.IteratorsDiffer((std.jh*)iterators, (std.jh*)(iterators + 8)));
+        Assert.False(Module1.IteratorsDiffer((std.jh*)iterators, (std.jh*)(iterators + 16)));
     }
 
     [Fact]
@@ -172,9 +172,9 @@ public unsafe class VectorTests
     {
         byte* iterators = Block(16U);
         *(int*)(iterators + 8) = 0x1234;
-        Assert.Throws<InvalidOperationException>(() => Module1.cew((std.jh*)iterators, (std.jh*)iterators));
+        Assert.Throws<InvalidOperationException>(() => Module1.IteratorsDiffer((std.jh*)iterators, (std.jh*)iterators));
         *(int*)iterators = 0x5678;
-        Assert.Throws<InvalidOperationException>(() => Module1.cew((std.jh*)iterators, (std.jh*)(iterators + 8)));
+        Assert.Throws<InvalidOperationException>(() => Module1.IteratorsDiffer((std.jh*)iterators, (std.jh*)(iterators + 8)));
 
         byte* vector = Block(24U);
         *(int*)(vector + 12) = 0x200;
@@ -182,10 +182,10 @@ public unsafe class VectorTests
         Assert.Throws<InvalidOperationException>(() => Module1.GetBeginIterator((std.dj*)vector, (std.cx*)iterators));
         Assert.Equal(0, *(int*)iterators);
         Assert.Throws<InvalidOperationException>(() => Module1.GetEndIterator((std.dj*)vector, (std.cx*)iterators));
-        Assert.Throws<InvalidOperationException>(() => Module1.cdz((std.dp*)vector, (std.hp*)iterators));
-        Assert.Throws<InvalidOperationException>(() => Module1.cea((std.dp*)vector, (std.hp*)iterators));
-        Assert.Throws<InvalidOperationException>(() => Module1.ces((std.kc*)vector, (std.im*)iterators));
-        Assert.Throws<InvalidOperationException>(() => Module1.cet((std.kc*)vector, (std.im*)iterators));
+        Assert.Throws<InvalidOperationException>(() => Module1.GetBeginIterator((std.dp*)vector, (std.hp*)iterators));
+        Assert.Throws<InvalidOperationException>(() => Module1.GetEndIterator((std.dp*)vector, (std.hp*)iterators));
+        Assert.Throws<InvalidOperationException>(() => Module1.GetBeginIterator((std.kc*)vector, (std.im*)iterators));
+        Assert.Throws<InvalidOperationException>(() => Module1.GetEndIterator((std.kc*)vector, (std.im*)iterators));
     }
 
     [Fact]

@@ -806,16 +806,7 @@ internal partial class Module1
     internal unsafe static bool MsgSetResponseToBool(
         gt* p)
     {
-        int isSet;
-        if (*(int*)p == 0)
-        {
-            isSet = 0;
-        }
-        else
-        {
-            isSet = 1;
-        }
-        return ((byte)isSet != 0);
+        return *(int*)p != 0;
     }
 
     /// <summary>
@@ -831,7 +822,7 @@ internal partial class Module1
         {
             _com_issue_error(-0x7fffbffd);
         }
-        return ((((*(int*)p != 0)) ? 1 : 0) != 0);
+        return *(int*)p != 0;
     }
 
     internal unsafe static IHostRet* DerefHostRet(
@@ -869,16 +860,7 @@ internal partial class Module1
         {
             _com_issue_error(-0x7fffbffd);
         }
-        int isSet;
-        if (*(int*)p == 0)
-        {
-            isSet = 0;
-        }
-        else
-        {
-            isSet = 1;
-        }
-        return ((byte)isSet != 0);
+        return *(int*)p != 0;
     }
 
     internal unsafe static IResponse* DerefResponse(
@@ -912,16 +894,7 @@ internal partial class Module1
         {
             _com_issue_error(-0x7fffbffd);
         }
-        int isSet;
-        if (*(int*)p == 0)
-        {
-            isSet = 0;
-        }
-        else
-        {
-            isSet = 1;
-        }
-        return ((byte)isSet != 0);
+        return *(int*)p != 0;
     }
 
     internal unsafe static IQBGUIDType* DerefQBGUIDType(
@@ -944,16 +917,7 @@ internal partial class Module1
         {
             _com_issue_error(-0x7fffbffd);
         }
-        int isSet;
-        if (*(int*)p == 0)
-        {
-            isSet = 0;
-        }
-        else
-        {
-            isSet = 1;
-        }
-        return ((byte)isSet != 0);
+        return *(int*)p != 0;
     }
 
     internal unsafe static IQBENDataExtTypeType* DerefQBENDataExtTypeType(
@@ -987,16 +951,7 @@ internal partial class Module1
         {
             _com_issue_error(-0x7fffbffd);
         }
-        int isSet;
-        if (*(int*)p == 0)
-        {
-            isSet = 0;
-        }
-        else
-        {
-            isSet = 1;
-        }
-        return ((byte)isSet != 0);
+        return *(int*)p != 0;
     }
 
     internal unsafe static IAddress* DerefAddress(
@@ -1030,16 +985,7 @@ internal partial class Module1
         {
             _com_issue_error(-0x7fffbffd);
         }
-        int isSet;
-        if (*(int*)p == 0)
-        {
-            isSet = 0;
-        }
-        else
-        {
-            isSet = 1;
-        }
-        return ((byte)isSet != 0);
+        return *(int*)p != 0;
     }
 
     internal unsafe static IQBDateTimeType* DerefQBDateTimeType(
@@ -1084,16 +1030,7 @@ internal partial class Module1
         {
             _com_issue_error(-0x7fffbffd);
         }
-        int isSet;
-        if (*(int*)p == 0)
-        {
-            isSet = 0;
-        }
-        else
-        {
-            isSet = 1;
-        }
-        return ((byte)isSet != 0);
+        return *(int*)p != 0;
     }
 
     internal unsafe static IQBBaseRef* DerefQBBaseRef(
@@ -1116,16 +1053,7 @@ internal partial class Module1
         {
             _com_issue_error(-0x7fffbffd);
         }
-        int isSet;
-        if (*(int*)p == 0)
-        {
-            isSet = 0;
-        }
-        else
-        {
-            isSet = 1;
-        }
-        return ((byte)isSet != 0);
+        return *(int*)p != 0;
     }
 
     internal unsafe static IBSTRList* DerefBSTRList(
@@ -1146,16 +1074,7 @@ internal partial class Module1
     internal unsafe static bool BSTRListToBool(
         kj* p)
     {
-        int isSet;
-        if (*(int*)p == 0)
-        {
-            isSet = 0;
-        }
-        else
-        {
-            isSet = 1;
-        }
-        return ((byte)isSet != 0);
+        return *(int*)p != 0;
     }
 
     internal unsafe static IORRatePriceLevel* DerefORRatePriceLevel(
@@ -1189,16 +1108,7 @@ internal partial class Module1
         {
             _com_issue_error(-0x7fffbffd);
         }
-        int isSet;
-        if (*(int*)p == 0)
-        {
-            isSet = 0;
-        }
-        else
-        {
-            isSet = 1;
-        }
-        return ((byte)isSet != 0);
+        return *(int*)p != 0;
     }
 
     internal unsafe static IQBPercentType* DerefQBPercentType(
@@ -1221,16 +1131,7 @@ internal partial class Module1
         {
             _com_issue_error(-0x7fffbffd);
         }
-        int isSet;
-        if (*(int*)p == 0)
-        {
-            isSet = 0;
-        }
-        else
-        {
-            isSet = 1;
-        }
-        return ((byte)isSet != 0);
+        return *(int*)p != 0;
     }
 
     internal unsafe static IQBAmountType* DerefQBAmountType(
@@ -1253,16 +1154,7 @@ internal partial class Module1
         {
             _com_issue_error(-0x7fffbffd);
         }
-        int isSet;
-        if (*(int*)p == 0)
-        {
-            isSet = 0;
-        }
-        else
-        {
-            isSet = 1;
-        }
-        return ((byte)isSet != 0);
+        return *(int*)p != 0;
     }
 
     internal unsafe static IORRate* DerefORRate(
@@ -1359,16 +1251,7 @@ internal partial class Module1
         {
             _com_issue_error(-0x7fffbffd);
         }
-        int isSet;
-        if (*(int*)p == 0)
-        {
-            isSet = 0;
-        }
-        else
-        {
-            isSet = 1;
-        }
-        return ((byte)isSet != 0);
+        return *(int*)p != 0;
     }
 
     internal unsafe static IQBENCalculateChargesFromType* DerefQBENCalculateChargesFromType(
@@ -1391,16 +1274,7 @@ internal partial class Module1
         {
             _com_issue_error(-0x7fffbffd);
         }
-        int isSet;
-        if (*(int*)p == 0)
-        {
-            isSet = 0;
-        }
-        else
-        {
-            isSet = 1;
-        }
-        return ((byte)isSet != 0);
+        return *(int*)p != 0;
     }
 
     internal unsafe static IJobsAndEstimatesPreferences* DerefJobsAndEstimatesPreferences(
@@ -1423,16 +1297,7 @@ internal partial class Module1
         {
             _com_issue_error(-0x7fffbffd);
         }
-        int isSet;
-        if (*(int*)p == 0)
-        {
-            isSet = 0;
-        }
-        else
-        {
-            isSet = 1;
-        }
-        return ((byte)isSet != 0);
+        return *(int*)p != 0;
     }
 
     internal unsafe static IMultiCurrencyPreferences* DerefMultiCurrencyPreferences(
@@ -1455,16 +1320,7 @@ internal partial class Module1
         {
             _com_issue_error(-0x7fffbffd);
         }
-        int isSet;
-        if (*(int*)p == 0)
-        {
-            isSet = 0;
-        }
-        else
-        {
-            isSet = 1;
-        }
-        return ((byte)isSet != 0);
+        return *(int*)p != 0;
     }
 
     internal unsafe static IPurchasesAndVendorsPreferences* DerefPurchasesAndVendorsPreferences(
@@ -1487,15 +1343,6 @@ internal partial class Module1
         {
             _com_issue_error(-0x7fffbffd);
         }
-        int isSet;
-        if (*(int*)p == 0)
-        {
-            isSet = 0;
-        }
-        else
-        {
-            isSet = 1;
-        }
-        return ((byte)isSet != 0);
+        return *(int*)p != 0;
     }
 }

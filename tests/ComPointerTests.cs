@@ -23,7 +23,6 @@ public unsafe class ComPointerTests
         return word;
     }
 
-    // Job 1
     [Fact]
     public void DerefAnswersTheHeldInterfaceAndRaisesOnAnEmptyPointer()
     {
@@ -113,7 +112,6 @@ public unsafe class ComPointerTests
         Assert.Equal(0, *word);
     }
 
-    // Job 2
     [Fact]
     public void CedCreatesTheSessionManagerThatCegReaches()
     {
@@ -136,7 +134,6 @@ public unsafe class ComPointerTests
         Raises(E_POINTER, () => Module1.DerefQBSessionManager((pf*)word));
     }
 
-    // Job 11
     [Fact]
     public void GetErrorCodeReadsTheCodeOfACOMError()
     {

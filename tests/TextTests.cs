@@ -3,7 +3,6 @@ using static Native;
 
 public unsafe class TextTests
 {
-    // Job 3
     [Fact]
     public void AssignBstrSetsTextThatBstrEqualsCompares()
     {
@@ -81,7 +80,6 @@ public unsafe class TextTests
         Assert.Equal(live, Module1.LiveBlocks);
     }
 
-    // Job 4
     [Fact]
     public void BdeSharesAllTenAddressFieldsAndReleasesTheOldText()
     {

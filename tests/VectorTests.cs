@@ -54,7 +54,6 @@ public unsafe class VectorTests
         return storage == *(int*)(target + 12);
     }
 
-    // Job 5
     [Theory]
     [MemberData(nameof(Kinds))]
     public void AnEmptySourceEmptiesTheTargetAndKeepsItsStorage(string kind)
@@ -83,7 +82,6 @@ public unsafe class VectorTests
         Assert.False(CopyOver(kind, 1, 1, "a", "b", "c"));
     }
 
-    // Job 6
     [Theory]
     [InlineData("sales order")]
     [InlineData("purchase order")]
@@ -143,7 +141,6 @@ public unsafe class VectorTests
         Assert.Equal(1, Holders(Element(link + 20, 1, 24), 8));
     }
 
-    // Job 7
     [Fact]
     public void BeginAndEndIteratorsHoldTheContainerAndTheFirstAndLastPositions()
     {
@@ -212,7 +209,6 @@ public unsafe class VectorTests
         Assert.Throws<InvalidOperationException>(() => Module1.IsPurchaseOrderLineAddIteratorBefore((std.ct*)iterators, (std.ct*)(iterators + 8)));
     }
 
-    // Job 8
     [Fact]
     public void CopyBackwardMovesEntriesIntoAnOverlappingRange()
     {

@@ -15,7 +15,6 @@ public unsafe class WindowTests
         return window;
     }
 
-    // Job 9
     [Fact]
     public void InitDateTimeSpanAddsItsPartsInDays()
     {
@@ -40,7 +39,6 @@ public unsafe class WindowTests
         Assert.Equal(0, *(int*)(span + 8));
     }
 
-    // Job 10
     [Fact]
     public void AProgressControlTakesItsRangeStepAndPositionAndSteps()
     {

@@ -103,7 +103,7 @@ public unsafe class ComPointerTests
     }
 
     [Fact]
-    public void AvjClearsThePointerBeforeItRefusesANonzeroLiteral()
+    public void InitMsgSetResponseClearsThePointerBeforeItRefusesANonzeroLiteral()
     {
         int* word = Word(0x4000);
         Assert.Equal(0, *(int*)Module1.InitMsgSetResponse((gt*)word, 0));
@@ -113,7 +113,7 @@ public unsafe class ComPointerTests
     }
 
     [Fact]
-    public void CedCreatesTheSessionManagerThatCegReaches()
+    public void CreateSessionManagerCreatesTheSessionManagerThatDerefQBSessionManagerReaches()
     {
         int* word = Word(0);
         Module1.CreateSessionManager((pf*)word, Module1.SessionManagerClassId, null, 1U);
@@ -122,7 +122,7 @@ public unsafe class ComPointerTests
     }
 
     [Fact]
-    public void CedRaisesForAnUnknownClassAndForAnOuterObjectAndLeavesThePointerEmpty()
+    public void CreateSessionManagerRaisesForAnUnknownClassAndForAnOuterObjectAndLeavesThePointerEmpty()
     {
         _GUID* other = (_GUID*)Native.Block(16U);
         int* word = Word(0x5000);

@@ -81,7 +81,7 @@ public unsafe class TextTests
     }
 
     [Fact]
-    public void BdeSharesAllTenAddressFieldsAndReleasesTheOldText()
+    public void AssignAddressSharesAllTenAddressFieldsAndReleasesTheOldText()
     {
         byte* source = Block(40U);
         byte* target = Block(40U);
